@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using Ralnotra.Packets;
+using FMConfiguration;
+
+namespace PelmeRa {
+	/// <summary>
+	/// Gen4 is 0 and so the default; inserting a member shifts later values.
+	/// </summary>
+	public enum Generation {
+		Gen4,
+		Gen5,
+		Plug5
+	}
+}
