@@ -1,0 +1,7 @@
+namespace FMConfiguration
+{
+    public interface IRawParameterFilter
+    {
+        RawParameterCollection Filter(RawParameterCollection src);
+    }
+}
