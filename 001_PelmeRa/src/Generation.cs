@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Ralnotra.Packets;
 using FMConfiguration;
 
 namespace PelmeRa {

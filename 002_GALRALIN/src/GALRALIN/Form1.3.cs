@@ -370,7 +370,7 @@ namespace GALRALIN
             text2 = str2.Substring(str2.LastIndexOf('.') + 1);
             // Trace5ESP shares the Hcv5Lite file filter.
             if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())           
-                str = configFileFilters[PelmeRa.HW.Hcv5Lite];
+                str = configFileFilters[PelmeRa.HW.HCV5Lite];
             else       
                 str = configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];           
             str3 = "";
@@ -500,7 +500,7 @@ namespace GALRALIN
             text += text2;
             str = "FM ";
             if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())            
-                str += configFileFilters[PelmeRa.HW.Hcv5Lite];
+                str += configFileFilters[PelmeRa.HW.HCV5Lite];
             else
             {
                 try

@@ -361,7 +361,7 @@ namespace GALRALIN
 				if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())
 				{
 					// This model has its own filter entry, apart from the DeviceType key.
-					openFileDialog1.Filter = firmwareFileFilters[HW.FM_TRACE5_ESP];
+					openFileDialog1.Filter = firmwareFileFilters[HW.Trace5ESP];
 				}
 				else
 				{

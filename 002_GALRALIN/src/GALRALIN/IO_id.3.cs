@@ -502,7 +502,7 @@ namespace GALRALIN
         static private bool haveLTEBand()
         {
             /* The TRACE5 (OBD-less without ETH) also uses LTE and the LTE bands */
-            return HardwareVersion.Current.IsAnyOf(HW.HW_IBUTTON_BLL, HW.HW_MC75X, HW.HW_NAV2GO, HW.HW_FMS, HW.HW_ECO5, HW.HW_ECO5W, HW.HW_OBDAVIA, HW.HW_GPRSCELLTRACK) ||
+            return HardwareVersion.Current.IsAnyOf(HW.HW_IBUTTON_BLL, HW.HW_MC75X, HW.HW_NAV2GO, HW.HW_FMS, HW.Eco5, HW.HW_ECO5W, HW.HW_OBDAVIA, HW.HW_GPRSCELLTRACK) ||
                 HardwareVersion.Current.IsTrace5ESP(); 
         }
 
@@ -555,7 +555,7 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool haveTellTalesAndFMSCurrentNotTco4HCV()
         {
-            return haveTellTalesAndFMSCurrent() && !HardwareVersion.Current.IsAnyOf(HW.HW_TCO4_HCV) ? true : false;
+            return haveTellTalesAndFMSCurrent() && !HardwareVersion.Current.IsAnyOf(HW.Tco4HCV) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -615,7 +615,7 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool trace5()
         {
-            return HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP);
+            return HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -623,7 +623,7 @@ namespace GALRALIN
         { 
             // Hardware for which IsTrace5ESP is true is removed, even though HW_TRACE5_ESP is in
             // the list.
-            return HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP, HW.HW_FMS, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP();
+            return HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_FMS, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -643,20 +643,20 @@ namespace GALRALIN
         static private bool hasAin2()
         {
             // The listed models lose AIN2 only when neither IsTrace5ESP nor IsEco5wAIN(2) is true.
-            return !(HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP, HW.HW_NAV2GO, HW.HW_SFET, HW.HW_OBDAVIA_NAV, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP() && !HardwareVersion.Current.IsEco5wAIN(2));
+            return !(HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO, HW.HW_SFET, HW.HW_OBDAVIA_NAV, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP() && !HardwareVersion.Current.IsEco5wAIN(2));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool hasAin3()
         {
            // HW_OBDAVIA_GPS needs Din3 for AIN3, while hasAin4 accepts it without that.
-           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP, HW.HW_NAV2GO)) || (HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) && HardwareVersion.Current.HasDin3()) ? true : false;
+           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || (HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) && HardwareVersion.Current.HasDin3()) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool hasAin4()
         {
-           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP, HW.HW_NAV2GO)) || HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) ? true : false;
+           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -685,13 +685,13 @@ namespace GALRALIN
         static private bool notOBDnot5thGen()
         {
             // Trace5 ESP variants are excluded through IsTrace5ESP, not through the list.
-            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_MC75_EU, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER, HW.HW_NAV2GO, HW.HW_NAV2GOm, HW.HW_ECO5, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP() ? true : false;
+            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_MC75_EU, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER, HW.HW_NAV2GO, HW.HW_NAV2GOm, HW.Eco5, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP() ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool notOBDnotTrace5()
         {
-            return notOBD() && !HardwareVersion.Current.IsAnyOf(HW.HW_TRACE5, HW.HW_TRACE5_ESP)? true : false;
+            return notOBD() && !HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP)? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -149,7 +149,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool onlyGen5()
 		{
-			return HardwareVersion.Current.IsAnyOf(HW.trace5_IddEsp, HW.trace5_IddAdr, HW.trace5_IddStd, HW.sixt5, HW.eco5_S, HW.spreader5_Nobac5, HW.lite5_E, HW.eco5w_MTQ, HW.lite5_S, HW.lcv5);
+			return HardwareVersion.Current.IsAnyOf(HW.trace5_IddEsp, HW.trace5_IddAdr, HW.trace5_IddStd, HW.Sixt5, HW.eco5_S, HW.spreader5_Nobac5, HW.lite5_E, HW.eco5w_MTQ, HW.lite5_S, HW.LCV5);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -157,7 +157,7 @@ namespace GALRALIN
 		{
 			// This is true for the fifth-generation list in onlyGen5, minus eco5_S, eco5w_MTQ and
 			// lite5_S.
-			if ((IO_id.onlyGen5() || HardwareVersion.Current.IsAnyOf(HW.lcv5)) && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.eco5w_MTQ, HW.lite5_S))
+			if ((IO_id.onlyGen5() || HardwareVersion.Current.IsAnyOf(HW.LCV5)) && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.eco5w_MTQ, HW.lite5_S))
 			{
 				return true;
 			}
@@ -194,7 +194,7 @@ namespace GALRALIN
 		private static bool hasAin3_4Delta()
 		{
 			// This is true for fifth-generation models, minus the five listed.
-			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.eco5w_MTQ, HW.spreader5_Nobac5, HW.lite5_S, HW.lcv5))
+			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.eco5w_MTQ, HW.spreader5_Nobac5, HW.lite5_S, HW.LCV5))
 			{
 				return true;
 			}
@@ -204,7 +204,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool onlyGen5thNotTrace5NotSixt5()
 		{
-			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.sixt5, HW.eco5w_MTQ))
+			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.Sixt5, HW.eco5w_MTQ))
 			{
 				return true;
 			}
@@ -214,7 +214,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool haveDout3Dout4()
 		{
-			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.sixt5, HW.eco5w_MTQ, HW.lite5_S, HW.lcv5))
+			if (IO_id.onlyGen5() && !HardwareVersion.Current.IsAnyOf(HW.eco5_S, HW.Sixt5, HW.eco5w_MTQ, HW.lite5_S, HW.LCV5))
 			{
 				return true;
 			}
@@ -236,13 +236,13 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool extraEOBD()
 		{
-			return HardwareVersion.Current.IsAnyOf(HW.lcv5);
+			return HardwareVersion.Current.IsAnyOf(HW.LCV5);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool obdign()
 		{
-			return HardwareVersion.Current.IsAnyOf(HW.obd2, HW.lcv5);
+			return HardwareVersion.Current.IsAnyOf(HW.obd2, HW.LCV5);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -269,7 +269,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool proTcoNotPlug5()
 		{
-			if (IO_id.proTco() && !HardwareVersion.Current.IsAnyOf(HW.lcv5))
+			if (IO_id.proTco() && !HardwareVersion.Current.IsAnyOf(HW.LCV5))
 			{
 				return true;
 			}
@@ -290,7 +290,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool spreader()
 		{
-			if ((IO_id.pro() || IO_id.tco()) && !HardwareVersion.Current.IsAnyOf(HW.spreader, HW.lite5_S, HW.lcv5))
+			if ((IO_id.pro() || IO_id.tco()) && !HardwareVersion.Current.IsAnyOf(HW.spreader, HW.lite5_S, HW.LCV5))
 			{
 				return true;
 			}
@@ -332,7 +332,7 @@ namespace GALRALIN
 		{
 			// eco5 models count only with the eco5w DOUT1 variant. lcv5 is always excluded, even
 			// when a family check above matches.
-			if ((IO_id.eco() || IO_id.pro() || IO_id.tco() || IO_id.lcv() || IO_id.trace5() || (IO_id.eco5() && HardwareVersion.Current.IsEco5wDOUT(1))) && !HardwareVersion.Current.IsAnyOf(HW.lcv5))
+			if ((IO_id.eco() || IO_id.pro() || IO_id.tco() || IO_id.lcv() || IO_id.trace5() || (IO_id.eco5() && HardwareVersion.Current.IsEco5wDOUT(1))) && !HardwareVersion.Current.IsAnyOf(HW.LCV5))
 			{
 				return true;
 			}
@@ -451,7 +451,7 @@ namespace GALRALIN
 		private static bool proTcoLcvPlug5()
 		{
 			// lcv5 passes even when pro, tco and lcv are all false.
-			if (!IO_id.proTcoLcv() && !HardwareVersion.Current.IsAnyOf(HW.lcv5))
+			if (!IO_id.proTcoLcv() && !HardwareVersion.Current.IsAnyOf(HW.LCV5))
 			{
 				return false;
 			}
@@ -471,7 +471,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool haveCan()
 		{
-			return HardwareVersion.Current.IsAnyOf(HW.lcv5, HW.lite5_E, HW.trace5_IddEsp, HW.lite5_S, HW.spreader5_Nobac5, HW.trace5_IddAdr, HW.eco5w_AFH);
+			return HardwareVersion.Current.IsAnyOf(HW.LCV5, HW.lite5_E, HW.trace5_IddEsp, HW.lite5_S, HW.spreader5_Nobac5, HW.trace5_IddAdr, HW.eco5w_AFH);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -498,14 +498,14 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool haveCanAdvPlug5()
 		{
-			return HardwareVersion.Current.IsAnyOf(HW.lcv5, HW.eco5w_AFH);
+			return HardwareVersion.Current.IsAnyOf(HW.LCV5, HW.eco5w_AFH);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool haveSDlog()
 		{
 			// These models are excluded even when pro, tco or lcv matches.
-			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.spreader5_Nobac5, HW.lcv5, HW.eco5w_AFH))
+			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.spreader5_Nobac5, HW.LCV5, HW.eco5w_AFH))
 			{
 				return true;
 			}
@@ -515,7 +515,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool dxp()
 		{
-			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !HardwareVersion.Current.IsAnyOf(HW.spreader, HW.lcv5, HW.eco5w_AFH))
+			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !HardwareVersion.Current.IsAnyOf(HW.spreader, HW.LCV5, HW.eco5w_AFH))
 			{
 				return true;
 			}
@@ -527,7 +527,7 @@ namespace GALRALIN
 		{
 			// lite5_S is excluded here but allowed in proTcoLcvLiteNotSM5. That is the only
 			// difference between the two.
-			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !IO_id.onlySM5() && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.lcv5, HW.eco5w_AFH))
+			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !IO_id.onlySM5() && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.LCV5, HW.eco5w_AFH))
 			{
 				return true;
 			}
@@ -537,7 +537,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool proTcoLcvLiteNotSM5()
 		{
-			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !IO_id.onlySM5() && !HardwareVersion.Current.IsAnyOf(HW.lcv5, HW.eco5w_AFH))
+			if ((IO_id.pro() || IO_id.tco() || IO_id.lcv()) && !IO_id.onlySM5() && !HardwareVersion.Current.IsAnyOf(HW.LCV5, HW.eco5w_AFH))
 			{
 				return true;
 			}
@@ -548,7 +548,7 @@ namespace GALRALIN
 		private static bool haveAxlCalibState()
 		{
 			// The feature is shown for every type except these four.
-			return !HardwareVersion.Current.IsAnyOf(HW.obd2, HW.eco5, HW.trace5, HW.spreader);
+			return !HardwareVersion.Current.IsAnyOf(HW.obd2, HW.Eco5, HW.Trace5, HW.spreader);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -558,7 +558,7 @@ namespace GALRALIN
 			// they are lcv5.
 			if (!IO_id.proTcoLcv() || HardwareVersion.Current.IsAnyOf(HW.eco5w_AFH))
 			{
-				return HardwareVersion.Current.IsAnyOf(HW.lcv5);
+				return HardwareVersion.Current.IsAnyOf(HW.LCV5);
 			}
 			return true;
 		}

@@ -18,7 +18,7 @@ namespace GALRALIN
 			return (pro() || tco() || lcv() || HardwareVersion.Current.IsAnyOf(new HW[]
 			{
 				HW.Eco4WRS,
-				HW.Pro5
+				HW.PRO5
 			})) && !HardwareVersion.Current.IsAnyOf(new HW[]
 			{
 				HW.Pro5Fte,
@@ -32,7 +32,7 @@ namespace GALRALIN
 			// Pro5 is refused here even though haveRFIDA accepts it, so a Pro5 gets RFID A only.
 			return (pro() || tco() || lcv()) && !HardwareVersion.Current.IsAnyOf(new HW[]
 			{
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.TCO5
 			});
@@ -52,7 +52,7 @@ namespace GALRALIN
 			// editing either one.
 			return ProTcoLcvEcoRS != null && !onlySM5() && !HardwareVersion.Current.IsTrace5ESP() && !HardwareVersion.Current.IsAnyOf(new HW[]
 			{
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.LCV5,
 				HW.TCO5
@@ -126,7 +126,7 @@ namespace GALRALIN
 			{
 				HW.TCO4BT_RS12,
 				HW.TCO4BT_RS232_RS422,
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -162,7 +162,7 @@ namespace GALRALIN
 			// exception.
 			return HardwareVersion.Current.Has1Wire() && !HardwareVersion.Current.IsAnyOf(new HW[]
 			{
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -212,7 +212,7 @@ namespace GALRALIN
 				HW.Eco5,
 				HW.TrackingUnitCAN,
 				HW.Trace5ESP,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.LCV5,
 				HW.TCO5
@@ -233,7 +233,7 @@ namespace GALRALIN
 				HW.Eco4WRS,
 				HW.Trace5,
 				HW.Trace5ESP,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.LCV5,
 				HW.TCO5
@@ -248,7 +248,7 @@ namespace GALRALIN
 				HW.TCO4BT_RS12,
 				HW.LCV4BT_RS8,
 				HW.TCO4BT_RS232_RS422,
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -362,7 +362,7 @@ namespace GALRALIN
 				HW.TCO4BT_RS232_RS422,
 				HW.LCV4BT_RS8,
 				HW.LCV4BT_RS232_RS422,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.TCO5
 			});
@@ -377,7 +377,7 @@ namespace GALRALIN
 				HW.TCO4BT_RS232_RS422,
 				HW.LCV4BT_RS8,
 				HW.Pro4BT_RS8,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.TCO5
 			});
@@ -391,7 +391,7 @@ namespace GALRALIN
 				HW.TCO4BT_RS12,
 				HW.TCO4BT_RS232_RS422,
 				HW.Pro4BT_RS8,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.TCO5
 			});
@@ -483,7 +483,7 @@ namespace GALRALIN
 				HW.Pro4BT_RS8,
 				HW.LCV4BT_RS232_RS422,
 				HW.TCO4BT_RS232_RS422,
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -511,7 +511,7 @@ namespace GALRALIN
 				HW.LCV4BT_RS232_RS422,
 				HW.TCO4BT_RS232_RS422,
 				HW.Pro5Fte,
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -539,7 +539,7 @@ namespace GALRALIN
 				HW.LCV4BT_RS232_RS422,
 				HW.TCO4BT_RS232_RS422,
 				HW.Pro5Fte,
-				HW.Pro5,
+				HW.PRO5,
 				HW.TCO5
 			});
 		}
@@ -581,7 +581,7 @@ namespace GALRALIN
 				HW.LCV4BT_RS232_RS422,
 				HW.TCO4BT_RS232_RS422,
 				HW.Trace5,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.LCV5,
 				HW.TCO5
@@ -594,7 +594,7 @@ namespace GALRALIN
 			return HardwareVersion.Current.IsAnyOf(new HW[]
 			{
 				HW.TCO4BT_RS12,
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -603,7 +603,7 @@ namespace GALRALIN
 		{
 			return HardwareVersion.Current.IsAnyOf(new HW[]
 			{
-				HW.Pro5
+				HW.PRO5
 			});
 		}
 
@@ -672,7 +672,7 @@ namespace GALRALIN
 				HW.TCO4BT_RS12,
 				HW.Pro4BT_RS8,
 				HW.TCO4BT_RS232_RS422,
-				HW.Pro5,
+				HW.PRO5,
 				HW.Pro5Fte,
 				HW.TCO5
 			});
