@@ -132,6 +132,9 @@ namespace Communication
                 try
                 {
                     n = serialPort.Read(buffer, 0, buffer.Length);
+                    // Mono reads nothing, at once, from a port whose device is gone.
+                    if (n == 0)
+                        throw new System.IO.EndOfStreamException();
                 }
                 catch (TimeoutException)
                 {
