@@ -500,7 +500,7 @@ namespace GALRALIN
                 try
                 {
                     Console.WriteLine("Try " + i);
-                    ver = fmDevice.GetVersion(bleReq: bleReq, extReq: extReq);
+                    ver = fmDevice.GetVersion(reqBLE: bleReq, reqExt: extReq);
                     Console.WriteLine("Answ:");
                     Console.WriteLine("FWVersion: " + ver.FWVersion);
                     Console.WriteLine("BootloaderVersion: " + ver.BootloaderVersion);
@@ -798,7 +798,7 @@ namespace GALRALIN
             else
             {
                 box.SelectedIndex = 0;
-                Module1.profile_for_config->mov = 0;
+                ((profile*)Module1.profile_for_config)->mov = 0;
             }
 
             // On 13.0F, DIN4 and the motion sensor are removed only after the selection has been

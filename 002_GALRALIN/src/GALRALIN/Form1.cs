@@ -78,7 +78,7 @@ namespace GALRALIN
 			tag = "SIM" + status.ToString();
 			this.label_SIMStatus.Text = rm.GetString(tag);
 
-			if (status == SIMCard.Status.SIMok)
+			if (status == SIMCard.Status.Ready)
 			{
 				toolTip.SetToolTip(this.label_SIMStatus, "");
 				simStatusClickable = false;
@@ -133,7 +133,7 @@ namespace GALRALIN
 				{
 					if (this.simCard == null)
 					{
-						this.simCard = new SIMCard(port, this.rm, imei, this);
+						this.simCard = new SIMCard(port, rm, imei, this);
 					}
 					// The completion chain starts with SIMServiceCompleted and may be switched to
 					// CardLockCompleted before ConnectCompleted ends it.
@@ -240,7 +240,7 @@ namespace GALRALIN
 		{
 			SIMCard.Status status = this.simCard.SIMStatus;
 			DisplaySIMStatus(status);
-			if (status == SIMCard.Status.SIMok)
+			if (status == SIMCard.Status.Ready)
 			{
 				this.simCompletedHandler = this.CardLockCompleted;
 				// A false return means no lock operation was started, so the connection is
@@ -304,7 +304,7 @@ namespace GALRALIN
 
 			if ((port != null) && (port.isOpen))
 			{
-				Module1.GALRALIN_disableUnneeded(this.rm);
+				Module1.GALRALIN_disableUnneeded(rm);
 
 				LockGUIForConfig();
 
@@ -940,11 +940,11 @@ namespace GALRALIN
 				Color c = Color.Red;
 				{
 					UpdateStatus(c, rm.GetString("ConfigurationSendingError"));
-					messageBoxHelperCPP.msgBoxShow(this, this.rm.GetString("ConfigurationSendingError"), this.rm.GetString("Error"),
+					messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
 						System.Windows.Forms.MessageBoxButtons.OK,
 						System.Windows.Forms.MessageBoxIcon.Error);
 					safeClose();
-					this.bConnect.Text = this.rm.GetString("Connect");
+					this.bConnect.Text = rm.GetString("Connect");
 				}
 			}
 			else if ((e.Result == null) || ((bool)e.Result == false))
@@ -952,7 +952,7 @@ namespace GALRALIN
 				Color c = Color.Red;
 				{
 					UpdateStatus(c, rm.GetString("ConfigurationSendingError"));
-					messageBoxHelperCPP.msgBoxShow(this, this.rm.GetString("ConfigurationSendingError"), this.rm.GetString("Error"),
+					messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
 						System.Windows.Forms.MessageBoxButtons.OK,
 						System.Windows.Forms.MessageBoxIcon.Error);
 				}
