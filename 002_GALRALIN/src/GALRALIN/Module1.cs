@@ -67,9 +67,10 @@ namespace GALRALIN
 
     /// <summary>
     /// The settings shared by all profiles (parameters below 1000). Texts are zero-padded ASCII
-    /// of Module1.TEXT_SIZE bytes; offsets from 512 on are free for the dialogs' settings.
+    /// of Module1.TEXT_SIZE bytes; offsets from 512 on are free for the dialogs' settings
+    /// (from 1024 on: Form2, Diagnostika).
     /// </summary>
-    [StructLayout(LayoutKind.Explicit, Size = 1024)]
+    [StructLayout(LayoutKind.Explicit, Size = 2048)]
     public unsafe struct config
     {
         [FieldOffset(0)] public byte recordOrder;     // 100: 0 newest first, 1 oldest first
@@ -89,6 +90,12 @@ namespace GALRALIN
         [FieldOffset(320)] public fixed byte server1[Module1.TEXT_SIZE];    // 210: IP or domain
         [FieldOffset(384)] public fixed byte server2[Module1.TEXT_SIZE];    // 220
         [FieldOffset(448)] public fixed byte systemInfo[Module1.TEXT_SIZE]; // 900: program and firmware that made the configuration
+        [FieldOffset(1024)] public byte smsStorage;   // 252: SMS events kept while they can't be sent (Form2)
+        [FieldOffset(1025)] public byte diagnostics;  // 300: diagnostic records on (Diagnostika)
+        [FieldOffset(1026)] public ushort diagPeriod; // 301: diagnostic record period, s
+        [FieldOffset(1088)] public fixed byte smsLogin[Module1.TEXT_SIZE];    // 250: SMS commands' login
+        [FieldOffset(1152)] public fixed byte smsPassword[Module1.TEXT_SIZE]; // 251: SMS commands' password
+        [FieldOffset(1216)] public fixed byte smsNumbers[Module1.TEXT_SIZE * Module1.SMS_NUMBERS]; // 260..264: authorized phone numbers
     }
 
     /// <summary>
@@ -99,7 +106,7 @@ namespace GALRALIN
     /// </summary>
     public static unsafe class Module1
     {
-        public const int TEXT_SIZE = 64, PROFILES = 4, IO_ENTRIES = 80, TIMETABLE_SIZE = 10, OPERATORS = 50;
+        public const int TEXT_SIZE = 64, PROFILES = 4, IO_ENTRIES = 80, TIMETABLE_SIZE = 10, OPERATORS = 50, SMS_NUMBERS = 5;
 
         /// <summary>A parameter: id, offset in its block, size in bytes, text (sent up to its first zero).</summary>
         public struct Param
@@ -109,14 +116,18 @@ namespace GALRALIN
             public Param(int id, int offset, int size, bool text = false) { this.id = id; this.offset = offset; this.size = size; this.text = text; }
         }
 
-        public static readonly Param[] configParams =
+        public static readonly Param[] configParams = new[]
         {
             new Param(1, 64, TEXT_SIZE, true), new Param(100, 0, 1), new Param(101, 1, 1), new Param(102, 2, 1),
             new Param(103, 3, 1), new Param(150, 4, 1), new Param(200, 5, 1), new Param(201, 128, TEXT_SIZE, true),
             new Param(202, 192, TEXT_SIZE, true), new Param(203, 256, TEXT_SIZE, true), new Param(210, 320, TEXT_SIZE, true),
             new Param(211, 8, 2), new Param(212, 6, 1), new Param(220, 384, TEXT_SIZE, true), new Param(221, 10, 2),
             new Param(222, 7, 1), new Param(900, 448, TEXT_SIZE, true),
-        };
+            new Param(250, 1088, TEXT_SIZE, true), new Param(251, 1152, TEXT_SIZE, true), new Param(252, 1024, 1),
+            new Param(300, 1025, 1), new Param(301, 1026, 2),
+        }
+            .Concat(Enumerable.Range(0, SMS_NUMBERS).Select(i => new Param(260 + i, 1216 + TEXT_SIZE * i, TEXT_SIZE, true)))
+            .ToArray();
 
         /// <summary>Profile fields; n is the id within the profile (1000 * profile + n).</summary>
         public static readonly Param[] profileParams = new[]
