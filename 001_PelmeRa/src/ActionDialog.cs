@@ -45,6 +45,18 @@ namespace PelmeRa
             Controls.Add(cancel);
         }
 
+        /// <summary>
+        /// Hide() ends a modal ShowDialog on Windows; Mono keeps its modal loop running, so there
+        /// hiding a modal box closes it through DialogResult.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && Modal && DialogResult == DialogResult.None)
+                DialogResult = DialogResult.Cancel;
+            else
+                base.SetVisibleCore(value);
+        }
+
         protected override void OnVisibleChanged(EventArgs e)
         {
             if (Visible)

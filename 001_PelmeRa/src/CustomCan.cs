@@ -94,6 +94,9 @@ namespace PelmeRa
 
             this.SuspendLayout();
 
+            // Extremely important to avoid crash
+            CustomCanTable.AllowUserToAddRows = false;
+
             // create columns
             createFactorColumn();
             createOffsetColumn();
@@ -118,9 +121,6 @@ namespace PelmeRa
             CustomCanTable.CellEnter += CustomCanTable_CellEnter;
 
             CustomCanTable.AllowUserToResizeRows = false;
-
-            // Extremely important to avoid crash
-            CustomCanTable.AllowUserToAddRows = false;
 
             // add CAN channels
             for (int i = 0; i < CanChannels.Length; i++)

@@ -23,14 +23,37 @@ namespace PelmeRa
         }
     }
 
-    public class NumericUpDownCell : DataGridViewTextBoxCell
+    public class NumericUpDownCell : DataGridViewCell
     {
         public decimal Minimum { get; set; } = 0;
         public decimal Maximum { get; set; } = 100;
 
         public override Type EditType => typeof(NumericUpDownEditingControl);
         public override Type ValueType => typeof(decimal);
+        public override Type FormattedValueType => typeof(string);
         public override object DefaultNewRowValue => Math.Max(Minimum, Math.Min(Maximum, 0m));
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+            System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter,
+            DataGridViewDataErrorContexts context)
+        {
+            return value is IFormattable f ? f.ToString(cellStyle.Format, CultureInfo.CurrentCulture) : value == null ? "" : value.ToString();
+        }
+
+        protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds,
+            int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText,
+            DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            // The text is drawn here: Mono's base cell fails to paint content it did not format.
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle,
+                paintParts & ~DataGridViewPaintParts.ContentForeground);
+            if ((paintParts & DataGridViewPaintParts.ContentForeground) != 0 && !IsInEditMode)
+            {
+                bool selected = (cellState & DataGridViewElementStates.Selected) != 0;
+                TextRenderer.DrawText(graphics, formattedValue as string ?? "", cellStyle.Font ?? DataGridView.Font, cellBounds,
+                    selected ? cellStyle.SelectionForeColor : cellStyle.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
+        }
 
         public override object Clone()
         {
@@ -63,7 +86,12 @@ namespace PelmeRa
 
         public object EditingControlFormattedValue
         {
-            get { return Value.ToString("F" + DecimalPlaces, CultureInfo.CurrentCulture); }
+            get
+            {
+                // Typed text becomes Value only once it is validated.
+                ValidateEditText();
+                return Value.ToString("F" + DecimalPlaces, CultureInfo.CurrentCulture);
+            }
             set
             {
                 if (decimal.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal d))
@@ -103,9 +131,20 @@ namespace PelmeRa
 
         protected override void OnValueChanged(EventArgs e)
         {
+            MarkChanged();
+            base.OnValueChanged(e);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            MarkChanged();
+            base.OnTextChanged(e);
+        }
+
+        private void MarkChanged()
+        {
             EditingControlValueChanged = true;
             EditingControlDataGridView?.NotifyCurrentCellDirty(true);
-            base.OnValueChanged(e);
         }
     }
 }
