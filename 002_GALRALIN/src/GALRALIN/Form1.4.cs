@@ -357,20 +357,24 @@ namespace GALRALIN
                 return;
             }
             EngineOptionChanged(item, sleepBoxes[n], customIgnitionButtons[n], p, n + 1);
+            UpdateSleepItems(p, sleepBoxes[n]);
             checkForChanges();
         }
 
         private unsafe void sleepBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             int n = Array.IndexOf(sleepBoxes, sender);
-            if (sleepBoxes[n].SelectedItem != null)
-                Module1.getProfile(n + 1)->sleepMode = (byte)Array.IndexOf(sleepIdxToName, sleepBoxes[n].SelectedItem);
+            if (sleepBoxes[n].SelectedItem == null)
+                return;
+            Module1.getProfile(n + 1)->sleepMode = (byte)Array.IndexOf(sleepIdxToName, sleepBoxes[n].SelectedItem);
+            checkForChanges();
         }
 
         private unsafe void timetableBox_CheckedChanged(object sender, EventArgs e)
         {
             int n = Array.IndexOf(timetableBoxes, sender);
             timetable_ChechedChanged(timetableBoxes[n], Module1.getProfile(n + 1), schedButtons[n]);
+            checkForChanges();
         }
 
         private unsafe void button_CustomIgnition_Click(object sender, EventArgs e)

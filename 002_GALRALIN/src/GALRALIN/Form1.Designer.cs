@@ -22,7 +22,6 @@ namespace GALRALIN
         private CheckBox checkBox_SIMstatusCheck, checkBox_SIMLock, cbAutoAPN, checkBox17, checkBox18;
         private TextBox textBox1, textBox2, textBox3, textBox4, textBox5, textBox6, textBox7, textBox8, textBox_Password, textBox_PasswordRepeat;
         private Label label_SIMStatus, label_Model;
-        private Panel panel_Protocol1, panel_Protocol2;
         private RadioButton radioButton3, radioButton4, radioButton7, radioButton8, radioButton9, radioButton10;
         private NumericUpDown numericUpDown_MovSens;
 
@@ -126,20 +125,21 @@ namespace GALRALIN
             textBox2 = add(groupBox6, new TextBox(), null, 110, 49, 140);
             add(groupBox6, new Label(), "APNPassword", 260, 52, 95);
             textBox3 = add(groupBox6, new TextBox(), null, 360, 49, 166);
-            add(groupBox6, new Label(), "Server1", 10, 82, 95);
-            textBox6 = add(groupBox6, new TextBox(), null, 110, 79, 160);
-            add(groupBox6, new Label(), "ServerPort", 280, 82, 40);
-            textBox5 = add(groupBox6, new TextBox(), null, 320, 79, 60);
-            panel_Protocol1 = add(groupBox6, new Panel(), null, 390, 77, 136, 26);
-            radioButton7 = add(panel_Protocol1, new RadioButton { Checked = true }, "TCP", 0, 2, 60);
-            radioButton8 = add(panel_Protocol1, new RadioButton(), "UDP", 66, 2, 60);
-            add(groupBox6, new Label(), "Server2", 10, 112, 95);
-            textBox7 = add(groupBox6, new TextBox(), null, 110, 109, 160);
-            add(groupBox6, new Label(), "ServerPort", 280, 112, 40);
-            textBox4 = add(groupBox6, new TextBox(), null, 320, 109, 60);
-            panel_Protocol2 = add(groupBox6, new Panel(), null, 390, 107, 136, 26);
-            radioButton9 = add(panel_Protocol2, new RadioButton { Checked = true }, "TCP", 0, 2, 60);
-            radioButton10 = add(panel_Protocol2, new RadioButton(), "UDP", 66, 2, 60);
+            TextBox[] servers = { textBox6 = new TextBox(), textBox7 = new TextBox() };
+            TextBox[] serverPorts = { textBox5 = new TextBox(), textBox4 = new TextBox() };
+            RadioButton[] tcp = { radioButton7 = new RadioButton { Checked = true }, radioButton9 = new RadioButton { Checked = true } };
+            RadioButton[] udp = { radioButton8 = new RadioButton(), radioButton10 = new RadioButton() };
+            for (int i = 0; i < 2; i++)
+            {
+                int y = 82 + 30 * i;
+                add(groupBox6, new Label(), "Server" + (i + 1), 10, y, 95);
+                add(groupBox6, servers[i], null, 110, y - 3, 160);
+                add(groupBox6, new Label(), "ServerPort", 280, y, 40);
+                add(groupBox6, serverPorts[i], null, 320, y - 3, 60);
+                Panel protocol = add(groupBox6, new Panel(), null, 390, y - 5, 136, 26);
+                add(protocol, tcp[i], "TCP", 0, 2, 60);
+                add(protocol, udp[i], "UDP", 66, 2, 60);
+            }
 
             // shared settings
             groupBox_MovSensor = add(this, new GroupBox(), "MovementSensor", 316, 180, 200, 56);
