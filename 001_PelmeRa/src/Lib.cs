@@ -230,7 +230,9 @@ namespace PelmeRa {
 		/// IOs that can be added with preset settings; the number is the IO id.
 		/// </summary>
 		public enum eIOlist {
-			DavJalterex_9042 = 9042
+			DavJalterex_9042 = 9042,
+			Geofencing = 151,
+			GeozoneGroup = 651
 		}
 	}
 }

@@ -60,7 +60,7 @@ namespace GALRALIN
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-            this.Icon = AppStyle.getIcon();
+            this.Icon = PelmeRa.AppStyleS.AppIcon;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -563,6 +563,63 @@ namespace GALRALIN
 		}
 
 		/// <summary>
+		/// Shows the profile's custom ignition, bit for bit as the closing writes it. In custom
+		/// sleep only the sources that stay awake there (DIN1 to GPS, bits 0 to 8) can be chosen.
+		/// </summary>
+		private unsafe void CustomIgnition_Load(object sender, System.EventArgs e)
+		{
+			CheckBox[] sources = { checkBox_DIN1, checkBox_DIN2, checkBox_DIN3, checkBox_DIN4, checkBox_MovSens, checkBox_PowerSupply,
+				checkBox_RPM, checkBox_WheelSpeed, checkBox_GPSSpeed, checkBox_StateDuration, null, cbCANignition, cbxCLspeed, cbxCLignition, null, checkBox_OBD_PIN1 };
+			ushort src = *(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_SRC);
+			ushort dinLogic = *(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_DIN_LOGIC);
+			for (int i = 0; i < sources.Length; i++)
+			{
+				if (sources[i] == null)
+					continue;
+				sources[i].Checked = (src & (1 << i)) != 0;
+				if (sleepMode == 3 && i <= 8)
+					sources[i].Enabled = IsEnabledInCustomSleep(i);
+			}
+			rbOR.Checked = (src & 1024) != 0;
+			rbAND.Checked = !rbOR.Checked;
+			checkBox_DIN5.Checked = (dinLogic & 1) != 0;
+			checkBox_DIN6.Checked = (dinLogic & 2) != 0;
+			checkBox_DIN5.Visible = IO_id.IsAvailable(988);
+			checkBox_DIN6.Visible = IO_id.IsAvailable(989);
+			checkBox_OBD_PIN1.Visible = PelmeRa.HardwareVersion.Current.HasOBD();
+			cbCANignition.Visible = IO_id.IsAvailable(522);
+			cbxCLspeed.Visible = cbxCLignition.Visible = nudCLspeed.Visible = lCLspeed.Visible =
+				PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.FMBT_1204, PelmeRa.HW.QUALEBEX_BT_2014);
+
+			decimal speed = *(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_CURR_SPEED);
+			SetValue(numericUpDown_GPSSpeed, *(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_GPS_STOP_SPEED_IN_KPH));
+			SetValue(numericUpDown_PowerSupply, PelmeRa.Utils.ParamToVoltage(*(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_VBATT_IN_mV)));
+			SetValue(numericUpDown_RPM, *(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_RPM) / (decimal)FMConfig.FMConfigData.RpmCoef);
+			if (nudCLspeed.Visible)
+				SetValue(nudCLspeed, speed);
+			else
+				SetValue(numericUpDown_WheelSpeed, speed / (decimal)FMConfig.FMConfigData.WheelCoef);
+			SetValue(numericUpDown_StateDuration, *(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_DURATION_SEC));
+
+			numericUpDown_PowerSupply.Enabled = checkBox_PowerSupply.Checked;
+			numericUpDown_GPSSpeed.Enabled = checkBox_GPSSpeed.Checked;
+			numericUpDown_RPM.Enabled = checkBox_RPM.Checked;
+			numericUpDown_WheelSpeed.Enabled = checkBox_WheelSpeed.Checked;
+			numericUpDown_StateDuration.Enabled = checkBox_StateDuration.Checked;
+			nudCLspeed.Enabled = cbxCLspeed.Checked;
+			lAdvancedSleepWarning.Visible = isAdvancedSleepEnabled();
+			UpdateWarning();
+		}
+
+		/// <summary>
+		/// A stored value outside the field's range shows as the nearest limit.
+		/// </summary>
+		private static void SetValue(NumericUpDown field, decimal value)
+		{
+			field.Value = Math.Max(field.Minimum, Math.Min(field.Maximum, Math.Round(value)));
+		}
+
+		/// <summary>
 		/// Runs on every close and writes the choices straight into the device profile. Ignition
 		/// sources go in as one bit each: DIN1=1, DIN2=2, DIN3=4, DIN4=8, movement=16, supply=32,
 		/// RPM=64, wheel=128, GPS=256, hold time=512, OR logic=1024, CAN=2048, CAN speed=4096, CAN
@@ -603,7 +660,7 @@ namespace GALRALIN
                                                                       PelmeRa.HW.QUALEBEX_FMI_918)) && ((*(ushort*)(Module1.profile_for_config + (int)Utils.PROFILE.CUST_SLEEP_IGN_SRC)) & 0xFDFF) == 0)
 			{
                 
-				PelmeRa.messageBoxHelperCPP.msgBoxShow(this, "At least one source should be selected!", "Error", MessageBoxButtons.OK, MessageBoxIcon.None);
+				messageBoxHelperCPP.msgBoxShow(this, "At least one source should be selected!", "Error", MessageBoxButtons.OK, MessageBoxIcon.None);
 				e.Cancel = true;
 				return;
 			}
@@ -672,6 +729,23 @@ namespace GALRALIN
         {
             UpdateWarning();
         }
+
+		private void checkBox_RPM_CheckedChanged(object sender, EventArgs e)
+		{
+			numericUpDown_RPM.Enabled = checkBox_RPM.Checked;
+			UpdateWarning();
+		}
+
+		private void checkBox_WheelSpeed_CheckedChanged(object sender, EventArgs e)
+		{
+			numericUpDown_WheelSpeed.Enabled = checkBox_WheelSpeed.Checked;
+			UpdateWarning();
+		}
+
+		private void cbCANignition_CheckedChanged(object sender, EventArgs e)
+		{
+			UpdateWarning();
+		}
 		#endregion
 	}
 }

@@ -129,6 +129,66 @@ namespace GALRALIN
                 lastGoodIP = textBox_NTPServer.Text;
         }
 
+        private unsafe void GPSNoFix_Load(object sender, EventArgs e)
+        {
+            config* cfg = Module1.cfg;
+            comboBox_TimeSync.Items.AddRange(new List<string>(itemMap.Values).ToArray());
+            comboBox_TimeSync.SelectedItem = itemMap.ContainsKey(cfg->timeSync) ? itemMap[cfg->timeSync] : itemMap[0];
+            textBox_NTPServer.Text = IntlDNS.Decode(Module1.getText(cfg->ntpServer));
+            numericUpDown_RefreshInterval.Value = cfg->ntpRefresh;
+            cbAlwaysRefreshNTP.Visible = HardwareVersion.Current.HasNTPSyncAlways();
+            cbAlwaysRefreshNTP.Checked = (cfg->gpsNoFix & 4) != 0;
+            checkBox_CollectData.Checked = (cfg->gpsNoFix & 2) != 0;
+            checkBox_EnableTimelessSend.Checked = (cfg->gpsNoFix & 1) != 0;
+            showTimelessTrackingGroup(checkBox_EnableTimelessSend);
+            // Tracking that is on already needs no warning.
+            Module1.trackingNote |= (cfg->gpsNoFix & 8) != 0;
+            checkBox_EnableGSMTracking.Checked = (cfg->gpsNoFix & 8) != 0;
+            showGSMtrackingGroup(checkBox_EnableGSMTracking);
+            checkBox_TrackWhenEngineOn.Checked = (cfg->gpsNoFix & 16) != 0;
+            nud_RequestInterval.Value = Math.Max(nud_RequestInterval.Minimum, Math.Min(nud_RequestInterval.Maximum, cfg->gsmRequestInterval));
+            nud_RequestPositionAfter.Value = Math.Max(nud_RequestPositionAfter.Minimum, Math.Min(nud_RequestPositionAfter.Maximum, cfg->gsmRequestAfter));
+            cB_NullifyTs.Checked = (cfg->gpsNoFix & 32) != 0;
+        }
+
+        private unsafe void GPSNoFix_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            config* cfg = Module1.cfg;
+            cfg->gpsNoFix = (byte)((checkBox_EnableTimelessSend.Checked ? 1 : 0) |
+                                   (checkBox_CollectData.Checked ? 2 : 0) |
+                                   (cbAlwaysRefreshNTP.Checked ? 4 : 0) |
+                                   (checkBox_EnableGSMTracking.Checked ? 8 : 0) |
+                                   (checkBox_TrackWhenEngineOn.Checked ? 16 : 0) |
+                                   (cB_NullifyTs.Checked ? 32 : 0));
+            cfg->timeSync = (byte)itemMap.getKeyByValue((string)comboBox_TimeSync.SelectedItem);
+            Module1.setText(cfg->ntpServer, IntlDNS.Encode(textBox_NTPServer.Text));
+            cfg->ntpRefresh = (byte)numericUpDown_RefreshInterval.Value;
+            cfg->gsmRequestInterval = (ushort)nud_RequestInterval.Value;
+            cfg->gsmRequestAfter = (ushort)nud_RequestPositionAfter.Value;
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            showTimelessTrackingGroup(checkBox_EnableTimelessSend);
+        }
+
+        private void comboBox_TimeSync_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateNTPRefreshVisiblity();
+        }
+
+        private void cbAlwaysRefreshNTP_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void checkBox_CollectData_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cB_NullifyTs_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
         private void bEnableIO_Click(object sender, EventArgs e)
         {
             List<PelmeRa.autoIOfill.eIOlist> alwaysDisplayedIOs = new List<PelmeRa.autoIOfill.eIOlist>();

@@ -1,4 +1,5 @@
 using PelmeRa;
+using AdvancedConfigurator;
 using FMConfiguration;
 using System;
 using System.Collections.Generic;
@@ -1000,7 +1001,7 @@ namespace GALRALIN
 			// Only the upper bound is clamped. For example, a stored 35000 shows as 30000 on an
 			// AIN control and is saved back as 30000.
 			decimal threshold_value = threshold.Maximum;
-			threshold.Value = Math.Min((decimal)Utils.ParamToVoltage(param.threshold), threshold_value);
+			threshold.Value = Math.Min((decimal)PelmeRa.Utils.ParamToVoltage(param.threshold), threshold_value);
 		}
 
 		private void saveAnalogParam(GeozoneAnalogParameter param, ComboBox comparison, NumericUpDown threshold)
@@ -1009,7 +1010,7 @@ namespace GALRALIN
 			param.comparison = this.comparisonItemsInv[comparison.SelectedItem.ToString()];
 			// The cast drops any fractional part.
 			int thresholdValue = (int)threshold.Value;
-			param.threshold = Utils.VoltageToParam(thresholdValue);
+			param.threshold = PelmeRa.Utils.VoltageToParam(thresholdValue);
 		}
 
 		private void button_close_Click(object sender, EventArgs e)
@@ -1176,6 +1177,46 @@ namespace GALRALIN
 		private void ignition_enable_duration_CheckedChanged(object sender, EventArgs e)
 		{
 			this.processEnableChanged(sender, this.ignition_duration);
+		}
+
+		private void GeozoneSettings_Load(object sender, EventArgs e)
+		{
+			this.outputChan = new OutputChannel();
+			this.comparisonItems = new Dictionary<GeozoneAnalogParameter.Comparison, string>
+			{
+				{ GeozoneAnalogParameter.Comparison.Equals, this.rm.GetString("Equal") },
+				{ GeozoneAnalogParameter.Comparison.LessThan, this.rm.GetString("LessThan") },
+				{ GeozoneAnalogParameter.Comparison.GreaterThan, this.rm.GetString("GreaterThan") }
+			};
+			this.comparisonItemsInv = this.comparisonItems.ToDictionary(item => item.Value, item => item.Key);
+			this.comparisonValues = this.comparisonItems.Values.ToArray();
+			for (int group = 1; group <= Module1.GEOZONE_GROUPS; group++)
+			{
+				this.comboBox_group.Items.Add(string.Format(this.rm.GetString("GeozoneGroup"), group));
+			}
+			// Selecting the first group loads its record.
+			this.comboBox_group.SelectedIndex = 0;
+		}
+
+		/// <summary>
+		/// Keeps what was set for the previous group, then shows the record of the selected one.
+		/// </summary>
+		private unsafe void comboBox_group_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.geoConfig != null)
+			{
+				this.saveParameters();
+			}
+			this.geoConfig = (GeoConfig*)(Module1.profile_for_config + (int)Utils.PROFILE.GEOZONES) + this.comboBox_group.SelectedIndex;
+			this.loadParameters();
+		}
+
+		private void bEnableIO_Click(object sender, EventArgs e)
+		{
+			List<autoIOfill.eIOlist> geozoneIOs = new List<autoIOfill.eIOlist>();
+			geozoneIOs.Add(autoIOfill.eIOlist.Geofencing);
+			geozoneIOs.Add(autoIOfill.eIOlist.GeozoneGroup);
+			new addPresetIO(geozoneIOs, 0).ShowDialog(this);
 		}
 
 		private ResourceManager rm;

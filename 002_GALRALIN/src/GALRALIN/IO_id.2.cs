@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ACL;
 
 namespace GALRALIN
 {
@@ -72,7 +71,7 @@ namespace GALRALIN
             HaveAin1 = new IODescriptor.Availability(haveAin1);
             HaveAin2 = new IODescriptor.Availability(haveAin2);
             HasAin3_4Delta = new IODescriptor.Availability(hasAin3_4Delta);
-            OnlyGen5thNotTrace5NotObdavia5 = new IODescriptor.Availability(onlyGen5thNotTrace5NotObdavia5);
+            OnlyGen5thNotTrace5NotObdavia5 = new IODescriptor.Availability(onlyGen5thNotTrace5NotSixt5);
             HaveDout3Dout4 = new IODescriptor.Availability(haveDout3Dout4);
             PlugTrack = new IODescriptor.Availability(obd);
             PlugTrackOrAutoIgn = new IODescriptor.Availability(obdign);
@@ -124,7 +123,7 @@ namespace GALRALIN
             HaveFuelCounter1 = new IODescriptor.Availability(haveFuelCounter1);
             HaveFuelCounter2 = new IODescriptor.Availability(haveFuelCounter2);
             ProTcoLcvObdavia = new IODescriptor.Availability(proTcoLcvObdavia);
-            EcoSProTcoLcvObdaviaTrace5 = new IODescriptor.Availability(ecoSProTcoLcvObdaviaTrace5);
+            EcoSProTcoLcvObdaviaTrace5 = new IODescriptor.Availability(ecoSProTcoLcvSixtTrace5);
             HaveGNSSantenna = new IODescriptor.Availability(haveGNSSantenna);
             EcoProTcoLcv = new IODescriptor.Availability(ecoProTcoLcv);
             HaveDoutAct = new IODescriptor.Availability(haveDoutAct);

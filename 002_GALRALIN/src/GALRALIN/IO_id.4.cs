@@ -342,7 +342,7 @@ namespace GALRALIN
 		[return: MarshalAs(UnmanagedType.U1)]
 		private static bool ecoSProTcoLcvSixtTrace5()
 		{
-			if (!IO_id.ecoS() && !IO_id.pro() && !IO_id.tco() && !IO_id.lcv() && !IO_id.sixt() && !IO_id.trace5())
+			if (!IO_id.ecoS() && !IO_id.pro() && !IO_id.tco() && !IO_id.lcv() && !IO_id.obdavia() && !IO_id.trace5())
 			{
 				return false;
 			}
@@ -353,7 +353,7 @@ namespace GALRALIN
 		private static bool haveGNSSantenna()
 		{
 			// lite5_S and eco5w_AFH never get this option, even when a family check matches.
-			if ((IO_id.ecoS() || IO_id.pro() || IO_id.tco() || IO_id.lcv() || IO_id.sixt()) && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.eco5w_AFH))
+			if ((IO_id.ecoS() || IO_id.pro() || IO_id.tco() || IO_id.lcv() || IO_id.obdavia()) && !HardwareVersion.Current.IsAnyOf(HW.lite5_S, HW.eco5w_AFH))
 			{
 				return true;
 			}

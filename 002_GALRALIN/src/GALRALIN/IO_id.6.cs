@@ -59,6 +59,43 @@ namespace GALRALIN
         static bool eDrive2()
         { return Module1.GALRALIN_isEcoDrivingEnabled() && !HardwareVersion.Current.IsAnyOf(HW.CC_NoBat, HW.CC_TCO_Pro, HW.CC_Pro_TCO_LCV_BLE_FA_IF, HW.CC_TCO_Pro_LCV_BLE_Tr5) && notTrace5(); }
         static bool ecoEDrive() { return eco() && Module1.GALRALIN_isEcoDrivingEnabled(); }
+        static bool edCAN() { return eDrive() && (proTcoLcv() || haveCan()); }
+        static bool edCanObd() { return edCAN() || (eDrive() && HardwareVersion.Current.HasOBD()); }
+        static bool edCanObd5Gen() { return edCanObd() && !HardwareVersion.Current.Is4Gen(); }
+        static bool edAcc() { return eDrive(); }
+        static bool edAny() { return edCanObd() || edAcc(); }
+        static bool edLite5Can() { return edCAN() && HardwareVersion.Current.IsAnyOf(HW.lite5_E, HW.lite5_S); }
+        static bool haveTellTalesAndFMSCurrent() { return haveTellTales() && proTcoLcv(); }
+
+        // Accessories on the RS232 port
+        static bool cameraRS232() { return proTcoLcv(); }
+        static bool fatiguesensor() { return proTcoLcv() && !HardwareVersion.Current.Is4Gen(); }
+        static bool fatiguesensorWithEco4RS() { return fatiguesensor() || HardwareVersion.Current.IsAnyOf(HW.Eco4T_RS); }
+
+        /// <summary>
+        /// Accessories on a CAN port (0 or 1) need the port free of the vehicle's CAN channels.
+        /// </summary>
+        static bool canPortFree(int can) { return Array.IndexOf(channelsSelected, can + 1) < 0; }
+        static bool trailersHelper(int can) { return proTco() && canPortFree(can); }
+        static bool TKCANHelper(int can) { return proTcoLcv() && canPortFree(can); }
+        static bool tpms(int can) { return canPortFree(can); }
+        static bool iqfreeze() { return tkCan(); }
+        static bool kimax() { return trailers(); }
+
+        static bool haveTripType() { return haveRegistrationSrc(); }
+        static bool magnetic8B() { return haveRegistrationSrc() && HardwareVersion.Current.Is4Gen(); }
+        static bool magnetic16B() { return haveRegistrationSrc() && !HardwareVersion.Current.Is4Gen(); }
+        static unsafe bool thailandMCR() { return Module1.cfg->thailandMCR != 0; }
+        static bool uhfRFID_A() { return haveRFIDA(); }
+        static bool uhfRFID_B() { return haveRFIDB(); }
+        static bool wireless() { return HardwareVersion.Current.HasBluetooth(); }
+        static bool withGeofencingAndBorder() { return withGeofencing() && !HardwareVersion.Current.Is4Gen(); }
+
+        /// <summary>
+        /// 0 is no IO; the configuration keeps ids in 16 bits.
+        /// </summary>
+        static bool isValidId(int id) { return id > 0 && id <= ushort.MaxValue; }
+        static bool isDXPSelected() { return lcvSelected == "DXP"; }
         
 
         #region #define macros
@@ -76,6 +113,7 @@ namespace GALRALIN
         static int io64() { return getIOSize(8, 1); }
         static int io64x2() { return getIOSize(8, 2); }
         static int io64x3() { return getIOSize(8, 3); }
+        static int getIOSize(int bytes, int count) { return bytes * count; }
 
         #endregion
 

@@ -61,6 +61,19 @@ namespace GALRALIN
             return dict;
         }
 
+        public List<PortItem> GetItemsForPort(HW dev_type, PortsOptions.Port port)
+        {
+            List<PortItem> list = new List<PortItem>();
+            foreach (PeripheralMapItem item in items)
+            {
+                if (new List<HW>(item.Devices).Contains(dev_type) && item.PO.Ports.Contains(port))
+                {
+                    list.Add(new PortItem(rm.GetString(item.NameId), item.Id, item.PO.Options, new List<string>(item.PO.Conflicts)));
+                }
+            }
+            return list;
+        }
+
         public static Dictionary<string, PortsOptions> GetPortsOptions(HW dev_type, ResourceManager rm)
         {
             Dictionary<string, PortsOptions> dict = new Dictionary<string, PortsOptions>();

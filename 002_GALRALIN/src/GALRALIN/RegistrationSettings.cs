@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PelmeRa;
+using AdvancedConfigurator;
 
 namespace GALRALIN {
 	public partial class RegistrationSettings : Form {
@@ -172,7 +173,7 @@ namespace GALRALIN {
 				// comboBox_regSource.Text, which the cases below query.
 				ignoreSourceChange = false;
 				//chaning reg functios enable or disable based on register function
-				switch (regFunctions.getKeyByValue((string)comboBox_regFunction.SelectedItem) - 1) {
+				switch (regFunctions.getKeyByValue((string)comboBox_regFunction.SelectedItem)) {
 					case RegFunction.Disabled:
 						//e' diverso perche in Disabilitato appunto non fa registrazione
 						enableRegSource(false);
@@ -467,6 +468,147 @@ namespace GALRALIN {
 
 		private void cbDisableDeregistration_CheckedChanged(object sender, EventArgs e) {
 			enableDeregistration(!((CheckBox)sender).Checked);
+		}
+
+		/// <summary>
+		/// Only-authorized is a choice in mandatory registration; the modes that always check the
+		/// list show it checked, the others unchecked.
+		/// </summary>
+		private void UpdateOnlyAuthorized() {
+			checkBox_onlyAuth.Enabled = isRegFunction(RegFunction.MandatoryRegistration);
+			if (!checkBox_onlyAuth.Enabled) {
+				checkBox_onlyAuth.Checked = usingAuthList();
+			}
+		}
+
+		/// <summary>
+		/// Lists the sources the device reads, keeping the selection where it is still offered.
+		/// </summary>
+		private void fillRegSources() {
+			var available = new Dictionary<RegSource, bool> {
+				{ RegSource.RFID_A, IO_id.IsAvailable(171) },
+				{ RegSource.RFID_B, IO_id.IsAvailable(172) },
+				{ RegSource.IButton, HardwareVersion.Current.Has1Wire() },
+				{ RegSource.Smartphone, HardwareVersion.Current.HasBluetooth() },
+				{ RegSource.MagneticCard, IO_id.IsAvailable(581) || IO_id.IsAvailable(617) },
+				{ RegSource.DS1971_EEROM, HardwareVersion.Current.Has1Wire() },
+				{ RegSource.Wireless, HardwareVersion.Current.HasFeatureBLE() },
+				{ RegSource.Wireless_RFID, HardwareVersion.Current.HasFeatureBLE() },
+			};
+			lastRegSource = comboBox_regSource.Text;
+			comboBox_regSource.Items.Clear();
+			foreach (var source in available) {
+				if (source.Value) {
+					comboBox_regSource.Items.Add(regSources[source.Key]);
+				}
+			}
+			comboBox_regSource.SelectedIndex = Math.Min(Math.Max(comboBox_regSource.Items.IndexOf(lastRegSource), 0), comboBox_regSource.Items.Count - 1);
+		}
+
+		private unsafe void RegistrationSettings_Load(object sender, EventArgs e) {
+			config* cfg = Module1.cfg;
+			rm = new System.Resources.ResourceManager("GALRALIN.Messages", typeof(RegistrationSettings).Assembly);
+			regSources = new BiDictionary<RegSource, string>();
+			foreach (RegSource source in Enum.GetValues(typeof(RegSource))) {
+				regSources.Add(source, rm.GetString("RegSource_" + source));
+			}
+			var offered = new Dictionary<RegFunction, bool> {
+				{ RegFunction.Disabled, true },
+				{ RegFunction.Registration, true },
+				{ RegFunction.MandatoryRegistration, true },
+				{ RegFunction.EngineLock, IO_id.IsAvailable(405) },
+				{ RegFunction.DualRegistration, HardwareVersion.Current.Has1Wire() },
+				{ RegFunction.CarSharing, HardwareVersion.Current.HasBluetooth() },
+				{ RegFunction.Security, HardwareVersion.Current.HasSecurityDout() },
+				{ RegFunction.BlockingWithRest, HardwareVersion.Current.HasRegWithRest() },
+			};
+			regFunctions = new BiDictionary<RegFunction, string>();
+			foreach (var function in offered) {
+				if (function.Value) {
+					regFunctions.Add(function.Key, rm.GetString("RegFunction_" + function.Key));
+					comboBox_regFunction.Items.Add(regFunctions[function.Key]);
+				}
+			}
+			var dinIOs = new Dictionary<DinNumbers, int> {
+				{ DinNumbers.DIN1, 2 }, { DinNumbers.DIN2, 3 }, { DinNumbers.DIN3, 4 }, { DinNumbers.DIN4, 5 }, { DinNumbers.DIN5, 988 }, { DinNumbers.DIN6, 989 },
+			};
+			dinNumbers = new BiDictionary<DinNumbers, string>();
+			foreach (DinNumbers din in Enum.GetValues(typeof(DinNumbers))) {
+				bool nblb = din == DinNumbers.NBLB1 || din == DinNumbers.NBLB2;
+				if (dinIOs.ContainsKey(din) ? IO_id.IsAvailable(dinIOs[din]) : !nblb || HardwareVersion.Current.IsAnyOf(HW.Eco5w_4Plus4_WITH_NBLB)) {
+					dinNumbers.Add(din, rm.GetString("PassengerDIN_" + din));
+					cbPassengerRegDIN.Items.Add(dinNumbers[din]);
+				}
+			}
+			foreach (OutputChannel.Channel channel in new[] { OutputChannel.Channel.DOUT1, OutputChannel.Channel.DOUT2, OutputChannel.Channel.DOUT3, OutputChannel.Channel.DOUT4 }) {
+				if (outputChan.isChannelAvailable(channel)) {
+					checkedListBox_output.Items.Add(outputChan.getChannelName(channel), (cfg->regOutputs & (1 << ((int)channel - 1))) != 0);
+				}
+			}
+			checkBox_reset.Checked = (cfg->regFlags & 1) != 0;
+			checkBox_onlyAuth.Checked = (cfg->regFlags & 2) != 0;
+			checkBox_passengerRegistration.Checked = (cfg->regFlags & 4) != 0;
+			checkBox_PassengerBuzz.Checked = (cfg->regFlags & 8) != 0;
+			cbBlockingAlert.Checked = (cfg->regFlags & 16) != 0;
+			cbxResetPassengerID.Checked = (cfg->regFlags & 32) != 0;
+			cbDisableDeregistration.Checked = (cfg->regFlags & 64) != 0;
+			cbxUniqueIDForDualReg.Checked = (cfg->regFlags & 128) != 0;
+			cbPassengerRegDIN.SelectedItem = dinNumbers.ContainsKey((DinNumbers)cfg->passengerDin) ? dinNumbers[(DinNumbers)cfg->passengerDin] : null;
+			numericUpDown_timeout.Value = Math.Min(numericUpDown_timeout.Maximum, cfg->regTimeout);
+			numericUpDown_buzzerDuration.Value = Math.Max(numericUpDown_buzzerDuration.Minimum, Math.Min(numericUpDown_buzzerDuration.Maximum, cfg->buzzerDuration / 10m));
+			numericUpDown_AlertDuration.Value = Math.Max(numericUpDown_AlertDuration.Minimum, Math.Min(numericUpDown_AlertDuration.Maximum, cfg->alertDuration));
+			nud_MaxEngOn.Value = Math.Min(nud_MaxEngOn.Maximum, cfg->maxEngineOn);
+			nud_MinEngOff.Value = Math.Min(nud_MinEngOff.Maximum, cfg->minEngineOff);
+			labelDIN3VisibilityChanged();
+			// The source first: choosing the function keeps it and applies the mode's rules.
+			if (regSources.ContainsKey((RegSource)cfg->regSource)) {
+				comboBox_regSource.Items.Add(regSources[(RegSource)cfg->regSource]);
+				comboBox_regSource.SelectedIndex = 0;
+			}
+			comboBox_regFunction.SelectedItem = regFunctions.ContainsKey((RegFunction)cfg->regFunction) ? regFunctions[(RegFunction)cfg->regFunction] : regFunctions[RegFunction.Disabled];
+		}
+
+		private unsafe void RegistrationSettings_FormClosing(object sender, FormClosingEventArgs e) {
+			config* cfg = Module1.cfg;
+			cfg->regFunction = (byte)regFunctions.getKeyByValue((string)comboBox_regFunction.SelectedItem);
+			if (comboBox_regSource.SelectedItem != null) {
+				cfg->regSource = (byte)regSources.getKeyByValue((string)comboBox_regSource.SelectedItem);
+			}
+			byte outputs = 0;
+			foreach (object item in checkedListBox_output.CheckedItems) {
+				outputs |= (byte)(1 << ((int)outputChan.getChannel((string)item) - 1));
+			}
+			cfg->regOutputs = outputs;
+			cfg->regFlags = (byte)((checkBox_reset.Checked ? 1 : 0) |
+				(checkBox_onlyAuth.Checked ? 2 : 0) |
+				(checkBox_passengerRegistration.Checked ? 4 : 0) |
+				(checkBox_PassengerBuzz.Checked ? 8 : 0) |
+				(cbBlockingAlert.Checked ? 16 : 0) |
+				(cbxResetPassengerID.Checked ? 32 : 0) |
+				(cbDisableDeregistration.Checked ? 64 : 0) |
+				(cbxUniqueIDForDualReg.Checked ? 128 : 0));
+			if (cbPassengerRegDIN.SelectedItem != null) {
+				cfg->passengerDin = (byte)dinNumbers.getKeyByValue((string)cbPassengerRegDIN.SelectedItem);
+			}
+			cfg->regTimeout = (ushort)numericUpDown_timeout.Value;
+			cfg->buzzerDuration = (byte)(numericUpDown_buzzerDuration.Value * 10);
+			cfg->alertDuration = (ushort)numericUpDown_AlertDuration.Value;
+			cfg->maxEngineOn = (ushort)nud_MaxEngOn.Value;
+			cfg->minEngineOff = (ushort)nud_MinEngOff.Value;
+		}
+
+		private void checkBox_passengerRegistration_CheckedChanged(object sender, EventArgs e) {
+			labelDIN3VisibilityChanged();
+			UpdatePassengerBuzz();
+		}
+
+		private void checkBox_PassengerBuzz_CheckedChanged(object sender, EventArgs e) {
+		}
+
+		private void cbPassengerRegDIN_SelectedIndexChanged(object sender, EventArgs e) {
+		}
+
+		private void numericUpDown_AlertDuration_ValueChanged(object sender, EventArgs e) {
 		}
 	}
 }
