@@ -142,7 +142,7 @@ namespace GALRALIN
             }
 
             // shared settings
-            groupBox_MovSensor = add(this, new GroupBox(), "MovementSensor", 316, 180, 200, 56);
+            groupBox_MovSensor = add(this, new GroupBox(), "MovSensor", 316, 180, 200, 56);
             add(groupBox_MovSensor, new Label(), "Sensitivity", 10, 24, 108);
             numericUpDown_MovSens = number(groupBox_MovSensor, 118, 21, 255);
             groupBox_Other = add(this, new GroupBox(), "Settings", 522, 180, 330, 186);

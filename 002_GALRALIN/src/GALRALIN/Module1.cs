@@ -28,6 +28,7 @@ namespace GALRALIN
             IO = 204,                                   // 80 IO entries of 20 bytes (io_entry)
             CUSTOM_SLEEP_SOURCES = 1811,                // 21 bytes: 1 = source i wakes the device in custom sleep (mode 3)
             OSTATE_ON = 1832,                           // sbyte: engine-on source, 0 = always on (no ignition)
+            GEOZONES = 64,                              // GEOZONE_GROUPS records of 26 bytes (AdvancedConfigurator.GeoConfig)
         }
     }
 
@@ -90,6 +91,26 @@ namespace GALRALIN
         [FieldOffset(320)] public fixed byte server1[Module1.TEXT_SIZE];    // 210: IP or domain
         [FieldOffset(384)] public fixed byte server2[Module1.TEXT_SIZE];    // 220
         [FieldOffset(448)] public fixed byte systemInfo[Module1.TEXT_SIZE]; // 900: program and firmware that made the configuration
+        // GPSNoFix
+        [FieldOffset(512)] public byte gpsNoFix;               // 310: 1 send without fix, 2 collect data, 4 NTP always, 8 GSM tracking, 16 only with engine on, 32 nullify timestamp
+        [FieldOffset(513)] public byte timeSync;               // 311: 0 none, 2 GSM, 4 NTP
+        [FieldOffset(514)] public byte ntpRefresh;             // 312: h
+        [FieldOffset(516)] public ushort gsmRequestInterval;   // 313: s
+        [FieldOffset(518)] public ushort gsmRequestAfter;      // 314: s
+        [FieldOffset(576)] public fixed byte ntpServer[Module1.TEXT_SIZE]; // 315
+        // RegistrationSettings
+        [FieldOffset(520)] public byte regFunction;            // 400
+        [FieldOffset(521)] public byte regSource;              // 401
+        [FieldOffset(522)] public byte regOutputs;             // 402: bit n-1 DOUTn
+        [FieldOffset(523)] public byte regFlags;               // 403: 1 reset, 2 only authorized, 4 passenger, 8 passenger buzzer, 16 blocking alert, 32 reset passenger, 64 no deregistration, 128 unique id
+        [FieldOffset(524)] public byte passengerDin;           // 404
+        [FieldOffset(525)] public byte buzzerDuration;         // 405: 0.1 s
+        [FieldOffset(526)] public ushort regTimeout;           // 406: s
+        [FieldOffset(528)] public ushort alertDuration;        // 407: s
+        [FieldOffset(530)] public ushort maxEngineOn;          // 408: s
+        [FieldOffset(532)] public ushort minEngineOff;         // 409: s
+        // GeozoneList
+        [FieldOffset(540)] public fixed byte geozoneGroups[Module1.GEOZONES]; // 320: group of each geozone
         [FieldOffset(1024)] public byte smsStorage;   // 252: SMS events kept while they can't be sent (Form2)
         [FieldOffset(1025)] public byte diagnostics;  // 300: diagnostic records on (Diagnostika)
         [FieldOffset(1026)] public ushort diagPeriod; // 301: diagnostic record period, s
@@ -106,7 +127,7 @@ namespace GALRALIN
     /// </summary>
     public static unsafe class Module1
     {
-        public const int TEXT_SIZE = 64, PROFILES = 4, IO_ENTRIES = 80, TIMETABLE_SIZE = 10, OPERATORS = 50, SMS_NUMBERS = 5;
+        public const int TEXT_SIZE = 64, PROFILES = 4, IO_ENTRIES = 80, TIMETABLE_SIZE = 10, OPERATORS = 50, SMS_NUMBERS = 5, GEOZONE_GROUPS = 4, GEOZONES = 32;
 
         /// <summary>A parameter: id, offset in its block, size in bytes, text (sent up to its first zero).</summary>
         public struct Param
@@ -123,6 +144,10 @@ namespace GALRALIN
             new Param(202, 192, TEXT_SIZE, true), new Param(203, 256, TEXT_SIZE, true), new Param(210, 320, TEXT_SIZE, true),
             new Param(211, 8, 2), new Param(212, 6, 1), new Param(220, 384, TEXT_SIZE, true), new Param(221, 10, 2),
             new Param(222, 7, 1), new Param(900, 448, TEXT_SIZE, true),
+            new Param(310, 512, 1), new Param(311, 513, 1), new Param(312, 514, 1), new Param(313, 516, 2), new Param(314, 518, 2),
+            new Param(315, 576, TEXT_SIZE, true), new Param(320, 540, GEOZONES), new Param(400, 520, 1), new Param(401, 521, 1),
+            new Param(402, 522, 1), new Param(403, 523, 1), new Param(404, 524, 1), new Param(405, 525, 1), new Param(406, 526, 2),
+            new Param(407, 528, 2), new Param(408, 530, 2), new Param(409, 532, 2),
             new Param(250, 1088, TEXT_SIZE, true), new Param(251, 1152, TEXT_SIZE, true), new Param(252, 1024, 1),
             new Param(300, 1025, 1), new Param(301, 1026, 2),
         }
@@ -139,6 +164,7 @@ namespace GALRALIN
             new Param(11, (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_DURATION_SEC, 2), new Param(12, 20, 2), new Param(13, 22, 2),
             new Param(14, (int)Utils.PROFILE.OSTATE_ON, 1), new Param(30, (int)Utils.PROFILE.CUSTOM_SLEEP_SOURCES, 21),
         }
+            .Concat(Enumerable.Range(0, GEOZONE_GROUPS).Select(g => new Param(40 + g, (int)Utils.PROFILE.GEOZONES + 26 * g, 26)))
             .Concat(Enumerable.Range(0, TIMETABLE_SIZE).Select(i => new Param(20 + i, 24 + 4 * i, 4)))
             .Concat(Enumerable.Range(0, OPERATORS).Select(i => new Param(100 + i, 1836 + 4 * i, 4)))
             .Concat(Enumerable.Range(0, IO_ENTRIES).Select(i => new Param(200 + i, (int)Utils.PROFILE.IO + 20 * i, 20)))
