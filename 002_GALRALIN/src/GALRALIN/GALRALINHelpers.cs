@@ -101,11 +101,16 @@ namespace GALRALIN
             List<string> models = new List<string>();
             models.Add("LCV5-LTM-GL-BT");
             // The Form1 is built only so that its assembly can back the resource manager that
-            // IO_id uses to look up names.
+            // IO_id uses to look up names. It starts on its first device type: the names are
+            // those of hwVer's.
+            HW device = hwVer.DeviceType;
             Form1 form = new Form1(true, "", models, null);
+            HardwareVersion.Current.DeviceType = device;
             IO_id.RM = new System.Resources.ResourceManager("GALRALIN.Messages", form.GetType().Assembly);
+            IO_id.UpdateLCVMap();
             // With the LCVSelected set to "", populate the availableNames array with
             // only standard VAN IOs.
+            IO_id.LCVSelected = "";
             String[] allVANNames = IO_id.GetAvailableIONames();
 
             // Now that the LCVSelected is set, the availableIONames array would get

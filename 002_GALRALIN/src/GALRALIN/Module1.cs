@@ -233,11 +233,18 @@ namespace GALRALIN
             PROFILE_default();
         }
 
-        /// <summary>A new configuration: everything zero (no sleep, engine always on, timetable off, IO entries off).</summary>
+        /// <summary>A new configuration: everything zero (no sleep, engine always on, timetable off, IO entries off) but the geozone groups' ignition times.</summary>
         public static void PROFILE_default()
         {
             for (int i = 0; i < sizeof(config) + PROFILES * sizeof(profile); i++)
                 block[i] = 0;
+            // A geozone group's ignition delay and duration lie in 1..3600 s (GeozoneSettings).
+            for (int n = 1; n <= PROFILES; n++)
+                for (int g = 0; g < GEOZONE_GROUPS; g++)
+                {
+                    *(ushort*)((byte*)getProfile(n) + (int)Utils.PROFILE.GEOZONES + 26 * g + 20) = 60;
+                    *(ushort*)((byte*)getProfile(n) + (int)Utils.PROFILE.GEOZONES + 26 * g + 22) = 12;
+                }
             unknown = new RawParameterCollection();
             ecoDrivingEnabled = false;
         }

@@ -599,7 +599,9 @@ namespace GALRALIN {
 
 		private void checkBox_passengerRegistration_CheckedChanged(object sender, EventArgs e) {
 			labelDIN3VisibilityChanged();
-			UpdatePassengerBuzz();
+			if (comboBox_regFunction.SelectedItem != null) {
+				UpdatePassengerBuzz();
+			}
 		}
 
 		private void checkBox_PassengerBuzz_CheckedChanged(object sender, EventArgs e) {
