@@ -25,7 +25,8 @@ namespace DeviceSimulator
         public bool Rebooting { get; private set; }
 
         readonly byte type, bootloader;
-        readonly string hardware, solder, hwrev, baseVersion, password, imei, plock;
+        readonly string hardware, solder, hwrev, baseVersion, password, imei;
+        string plock;
         readonly string[] ble, ext;
         readonly string[][] sensors = new string[4][];
         readonly SimCard sim;
@@ -174,6 +175,15 @@ namespace DeviceSimulator
                 Line("?" + cmd);
                 var answer = sim.Answer(cmd, colon < 0 ? "" : line.Substring(colon + 1));
                 Task.Delay(300).ContinueWith(t => Line(answer));
+                return;
+            }
+            if (line.StartsWith("?plockset:"))
+            {
+                // Three flags (IP, port, APN), each 0 or 1; anything else leaves the locks as they are.
+                var flags = line.Substring(10);
+                if (Regex.IsMatch(flags, "^[01],[01],[01]$"))
+                    plock = flags;
+                Line("plockinfo: " + plock);
                 return;
             }
             if (line.StartsWith("#cfg_psw@"))
