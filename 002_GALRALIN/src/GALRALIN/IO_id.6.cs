@@ -64,7 +64,7 @@ namespace GALRALIN
         static bool edCanObd5Gen() { return edCanObd() && !HardwareVersion.Current.Is4Gen(); }
         static bool edAcc() { return eDrive(); }
         static bool edAny() { return edCanObd() || edAcc(); }
-        static bool edLite5Can() { return edCAN() && HardwareVersion.Current.IsAnyOf(HW.lite5_E, HW.lite5_S); }
+        static bool edLite5Can() { return edCAN() && HardwareVersion.Current.IsAnyOf(HW.HCV5Lite); }
         static bool haveTellTalesAndFMSCurrent() { return haveTellTales() && proTcoLcv(); }
 
         // Accessories on the RS232 port
