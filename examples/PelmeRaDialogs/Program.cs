@@ -34,15 +34,33 @@ namespace PelmeRaDialogs
             { "SSLSettings", a => SslDialog(a) },
             { "AuthorizedIdsFC", a => AuthorizedIds() },
             { "CustomBleCfgTable", a => CustomBle() },
+            { "GeozoneSettings", a => Galralin(new GALRALIN.GeozoneSettings()) },
+            { "GPSNoFix", a => Galralin(new GALRALIN.GPSNoFix(new ResourceManager("GALRALIN.Messages", typeof(GALRALIN.GPSNoFix).Assembly))) },
+            { "RegistrationSettings", a => Galralin(new GALRALIN.RegistrationSettings()) },
+        };
+
+        /// <summary>
+        /// The program's library calls (GALRALINHelpers), each with what it returns.
+        /// </summary>
+        static readonly Dictionary<string, Func<string>> calls = new Dictionary<string, Func<string>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "GetLCVSelectModels", () => "makes: " + string.Join(", ", ((LCV)GALRALIN.GALRALINHelpers.GetLCVSelectModels(HardwareVersion.Current, LCVInterface.LCV, LCVInterface.NotLCV)).Manufacturers) },
+            { "GetLCVIOs", () => "IOs of BMW1 only: " + string.Join(", ", ((string[])GALRALIN.GALRALINHelpers.GetLCVIOs("BMW1", HardwareVersion.Current, LCVInterface.LCV, LCVInterface.NotLCV, "")).Where(n => n != null)) },
         };
 
         [STAThread]
         static int Main(string[] args)
         {
             HardwareVersion.Current.DeviceType = HW.HCV5;
+            if (args.Length > 0 && calls.ContainsKey(args[0]))
+            {
+                Console.WriteLine(calls[args[0]]());
+                return 0;
+            }
             if (args.Length == 0 || !dialogs.ContainsKey(args[0]))
             {
                 Console.WriteLine("dialogs: " + string.Join(", ", dialogs.Keys));
+                Console.WriteLine("calls: " + string.Join(", ", calls.Keys));
                 return args.Length == 0 ? 0 : 1;
             }
             Application.EnableVisualStyles();
@@ -55,6 +73,17 @@ namespace PelmeRaDialogs
         }
 
         static Tuple<Form, Func<string>> Plain(Form f) { return Tuple.Create(f, (Func<string>)(() => "")); }
+
+        /// <summary>
+        /// The program's dialogs edit its configuration model: what they hand back are the
+        /// parameters that now differ from the new configuration.
+        /// </summary>
+        static Tuple<Form, Func<string>> Galralin(Form f)
+        {
+            GALRALIN.Module1.PROFILE_storeReferenceFile();
+            return Tuple.Create(f, (Func<string>)(() => string.Join(Environment.NewLine,
+                GALRALIN.Module1.PROFILE_make_differential().Raw.OrderBy(p => p.Key).Select(p => "parameter " + p.Key + ": " + BitConverter.ToString(p.Value.ToArray())))));
+        }
 
         static Tuple<Form, Func<string>> CustomCanDialog()
         {
