@@ -128,5 +128,38 @@ namespace Tests
             Assert.Equal(2, Module1.cfg->regFlags);
             Assert.Equal(15, Module1.cfg->buzzerDuration);
         }
+
+        [Fact]
+        public void EnableIOTakesTheIOsEntryElseTheFirstFreeOne()
+        {
+            Module1.getIO((byte*)Module1.getProfile(1), 0)->flags = 1;
+            Module1.getIO((byte*)Module1.getProfile(2), 3)->id = 151;   // off, kept for Geofencing
+            using (var f = new addPresetIO(new System.Collections.Generic.List<autoIOfill.eIOlist> { autoIOfill.eIOlist.Geofencing }, 1))
+            {
+                f.Show();
+                f.DialogResult = DialogResult.OK;
+                f.Close();
+            }
+            io_entry* added = Module1.getIO((byte*)Module1.getProfile(1), 1);
+            Assert.True(added->flags == 1 && added->id == 151 && added->priority == 1);
+            Assert.Equal(1, Module1.getIO((byte*)Module1.getProfile(2), 3)->flags);
+            Assert.Equal(0, Module1.getIO((byte*)Module1.getProfile(2), 0)->flags);
+        }
+
+        [Fact]
+        public void GeozoneListWritesTheGroups()
+        {
+            Module1.cfg->geozoneGroups[1] = 2;
+            using (var f = new GeozoneList(true))
+            {
+                f.Show();
+                var groups = f.Controls[0].Controls;
+                Assert.Equal("Group 3", groups[3].Text);
+                ((ComboBox)groups[1]).SelectedIndex = 3;
+                f.Close();
+            }
+            Assert.Equal(3, Module1.cfg->geozoneGroups[0]);
+            Assert.Equal(2, Module1.cfg->geozoneGroups[1]);
+        }
     }
 }
