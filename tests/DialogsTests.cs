@@ -39,7 +39,7 @@ namespace Tests
                 {
                     if (fills.Count > 0)
                         fills.Dequeue()(dialog);
-                    control<Button>(dialog, "OK").PerformClick();
+                    dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
                 }
             };
             timer.Start();
@@ -166,6 +166,16 @@ namespace Tests
             Assert.Equal(voltage, cell.Value);
             Assert.Equal(2, asked);
             dialog.Dispose();
+        }
+
+        [Fact]
+        public void SdLogRowsFollowTheDeviceType()
+        {
+            Assert.False(field<NumericUpDown>("numericUpDown_SDLog1").Visible);
+            field<ComboBox>("cbDevType").SelectedItem = "Pro4";
+            Assert.Equal(HW.Pro4, HardwareVersion.Current.DeviceType);
+            Assert.Empty(fills);
+            Assert.True(field<NumericUpDown>("numericUpDown_SDLog1").Visible);
         }
 
         [Fact]

@@ -167,6 +167,7 @@ namespace GALRALIN
             numericUpDown5.Visible = true;
             comboBox2.Visible = true;
             label8.Visible = true;
+            setSDLogVisible(IO_id.IsAvailable(113));   // the device type logs to an SD card (IO "SD_card_log")
             // This runs after the layout and sub-version updates. FORMS_reload then shows the
             // cleaned values, and the reference is stored last so the result does not count as an
             // unsaved change.
