@@ -115,6 +115,9 @@ namespace GALRALIN
 
         private void bConnect_Click(object sender, EventArgs e)
         {
+            textBox8.Text = label_SIMStatus.Text = "";
+            label_SIMStatus.BackColor = Color.Empty;
+            checkBox_SIMLock.Enabled = true;
             if (port != null && port.isOpen)
             {
                 safeClose();

@@ -32,6 +32,8 @@ namespace GALRALIN
 					// Selecting a name that the combo box lookup does not know throws; the two
 					// messages below are told apart by their text.
 					cbDevType.SelectedItem = PelmeRa.HardwareVersion.Current.GetDeviceName();
+					// A type change in the box resets the model's features and sub-version: detect them again.
+					processFeatures(ver.HWVersion);
 				}
 				catch (Exception ex)
 				{
@@ -64,6 +66,9 @@ namespace GALRALIN
 				// On an undetected device the port is closed, yet the method still returns true
 				// and stores the reference file.
 				cbDevType.SelectedIndex = 0;
+				// Detect left UNDETECTED, which no device type stands for: the box's type again.
+				PelmeRa.HardwareVersion.Current.DeviceType = PelmeRa.HardwareVersion.GetDeviceByName(cbDevType.Text);
+				fillSubVersions();
 			}
 
 			Module1.PROFILE_storeReferenceFile();
@@ -131,15 +136,10 @@ namespace GALRALIN
 			{
 				if (checkBox_SIMstatusCheck.Checked && (!PelmeRa.HardwareVersion.Current.HasFeatureMC610()))
 				{
-					if (this.simCard == null)
-					{
-						this.simCard = new SIMCard(port, rm, imei, this);
-					}
+					this.simCard = new SIMCard(port, rm, imei, this);
 					// The completion chain starts with SIMServiceCompleted and may be switched to
 					// CardLockCompleted before ConnectCompleted ends it.
 					simCompletedHandler = this.SIMServiceCompleted;
-					// The handlers are added on every call, while the SIMCard instance is reused,
-					// so each later connect adds one more subscription.
 					this.simCard.Completed += new EventHandler(this.SIMCardCompletedHandler);
 					this.simCard.UserFeedback += new EventHandler<EventArgText>(this.SIMCardUserFeedbackHandler);
 					LockGUIForConfig();

@@ -34,7 +34,7 @@ namespace GALRALIN
 
         private void onUI(Action action)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
                 BeginInvoke(action);
             else
                 action();
