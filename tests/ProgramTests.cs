@@ -13,74 +13,23 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The main window's jobs, on Form1 as Program.Main builds it. Dialogs that come up are
-    /// answered from a queue: a button's text, or a file name for a file dialog.
+    /// The main window's jobs, on Form1 as Program.Main builds it (dialogs answered as MainWindowTests says).
     /// </summary>
     [Collection("GALRALIN program")]
-    public class ProgramTests : IDisposable
+    public class ProgramTests : MainWindowTests
     {
-        readonly Form1 form;
-        readonly Queue<string> answers = new Queue<string>();
-        readonly List<string> asked = new List<string>();
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         readonly string dir = Path.Combine(Path.GetTempPath(), "galralin-" + Guid.NewGuid().ToString("N"));
 
         public ProgramTests()
         {
             Directory.CreateDirectory(dir);
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
-            form = new Form1(true, "en", null, null);
-            form.Show();
-            timer.Tick += answer;
-            timer.Start();
+            show(true);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            timer.Dispose();
-            form.Dispose();
+            base.Dispose();
             Directory.Delete(dir, true);
-        }
-
-        void answer(object sender, EventArgs e)
-        {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-            {
-                asked.Add(dialog.Text);
-                var buttons = dialog.Controls.OfType<Button>().ToList();
-                string reply = answers.Count > 0 ? answers.Dequeue() : buttons.Last().Text;
-                var fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (fileName != null)
-                {
-                    fileName.Text = reply;
-                    reply = buttons.Any(b => b.Text == "Save") ? "Save" : "Open";
-                }
-                buttons.First(b => b.Text == reply).PerformClick();
-            }
-        }
-
-        T get<T>(string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        void set(string name, object value)
-        {
-            typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
-        }
-
-        static void raise(Control control, string onEvent, EventArgs e)
-        {
-            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
-        void menu(string item, params string[] replies)
-        {
-            foreach (string reply in replies)
-                answers.Enqueue(reply);
-            get<ToolStripMenuItem>(item).PerformClick();
-            Assert.Empty(answers);
         }
 
         [Fact]
