@@ -3,65 +3,35 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using GALRALIN;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
     /// Firmware update from the main window (Update firmware) against the device stand-in, on Form1
-    /// as Program.Main builds it. The file dialog is answered with the next of the files given (none:
-    /// Cancel), a message box with its first button; the message boxes' texts are kept.
+    /// as Program.Main builds it.
     /// </summary>
-    [Collection("GALRALIN program")]
-    public class FirmwareTests
+    [Collection("GALRALIN device")]
+    public class FirmwareTests : MainWindowTests
     {
-        static T field<T>(Form1 form, string name)
+        /// <summary>
+        /// Connects to the device, clicks Update firmware answering the dialogs with the replies,
+        /// and returns the messages shown, then the status.
+        /// </summary>
+        List<string> UpdateFirmware(params string[] replies)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>Connects to the device, clicks Update firmware and returns the messages shown.</summary>
-        static List<string> UpdateFirmware(params string[] files)
-        {
-            var messages = new List<string>();
-            var answers = new Queue<string>(files);
             // The port is gone for 4 s after a write: longer than the program's 3 s pause before it looks.
             using (var device = new DeviceFixture("--type 0x10 --firmware 00.03.07.00 --reboot-seconds 4"))
-            using (var form = new Form1(false, "en", null, null))
-            using (var timer = new Timer { Interval = 50 })
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is progressForm)).ToList())
-                    {
-                        var buttons = dialog.Controls.OfType<Button>();
-                        var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        var fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                        if (text != null)
-                        {
-                            messages.Add((string)text.GetValue(dialog));
-                            buttons.First().PerformClick();
-                        }
-                        else if (fileName != null)
-                        {
-                            string file = answers.Count > 0 ? answers.Dequeue() : null;
-                            fileName.Text = file ?? "";
-                            buttons.First(b => b.Text == (file == null ? "Cancel" : "Open")).PerformClick();
-                        }
-                    }
-                };
-                timer.Start();
-                form.Show();
-                field<ComboBox>(form, "cbCOMport").Text = device.PortName;
-                field<Button>(form, "bConnect").PerformClick();
-                Assert.Equal("Connected", field<ToolStripStatusLabel>(form, "tssl_Text").Text);
-                field<Button>(form, "bSendFW").PerformClick();
-                messages.Add(field<ToolStripStatusLabel>(form, "tssl_Text").Text);
+                show(false);
+                get<ComboBox>("cbCOMport").Text = device.PortName;
+                click("bConnect");
+                Assert.Equal("Connected", get<ToolStripStatusLabel>("tssl_Text").Text);
+                click("bSendFW", replies);
+                told.Add(get<ToolStripStatusLabel>("tssl_Text").Text);
             }
-            return messages;
+            return told;
         }
 
         static string Pack(string blSign, string version)
@@ -97,7 +67,7 @@ namespace Tests
         public void UpdatesFromBundledPack()
         {
             // Cancelling the file dialog offers the bundled pack (ReleasePack.fwp).
-            Assert.Equal(new[] { "Update from included pack?", "FW updated to version 00.03.12.00\r\n", "Firmware updated" }, UpdateFirmware());
+            Assert.Equal(new[] { "Update from included pack?", "FW updated to version 00.03.12.00\r\n", "Firmware updated" }, UpdateFirmware("Cancel", "Yes"));
         }
 
         [Fact]

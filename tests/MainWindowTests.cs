@@ -13,13 +13,15 @@ namespace Tests
     /// <summary>
     /// Drives Form1 as Program.Main builds it. The dialogs that come up (progress windows aside)
     /// are answered from a queue: texts for the dialog's text boxes, then a button's text, or a
-    /// file name for a file dialog; with the queue empty, the dialog's last button.
+    /// file name for a file dialog; with the queue empty, the dialog's last button. The message
+    /// boxes' texts are kept.
     /// </summary>
     public abstract class MainWindowTests : IDisposable
     {
         protected Form1 form;
         protected readonly Queue<string> answers = new Queue<string>();
         protected readonly List<string> asked = new List<string>();
+        protected readonly List<string> told = new List<string>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         protected void show(bool simCheck)
@@ -49,11 +51,14 @@ namespace Tests
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is progressForm)).ToList())
             {
                 asked.Add(dialog.Text);
+                var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                    told.Add((string)text.GetValue(dialog));
                 var buttons = dialog.Controls.OfType<Button>().ToList();
                 var boxes = new Queue<TextBoxBase>(dialog.Controls.OfType<TextBoxBase>().Where(b => b.Visible));
                 string reply = answers.Count > 0 ? answers.Dequeue() : buttons.Last().Text;
                 var fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (fileName != null)
+                if (fileName != null && !buttons.Any(b => b.Text == reply))
                 {
                     fileName.Text = reply;
                     reply = buttons.Any(b => b.Text == "Save") ? "Save" : "Open";
