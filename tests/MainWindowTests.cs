@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -33,6 +34,9 @@ namespace Tests
             var invoker = new Control();
             invoker.CreateControl();
             typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, invoker);
+            // Mono's file dialogs open in the folder last used, else on the desktop, and refuse a
+            // file while that folder is missing (a message box the answering timer can't reach).
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
             form = new Form1(simCheck, "en", null, null);
             form.Show();
