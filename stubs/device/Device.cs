@@ -109,6 +109,25 @@ namespace DeviceSimulator
             Rebooting = false;
         }
 
+        /// <summary>
+        /// A real device answers its first command at once: the simulator's first-use work (code
+        /// compiled on its first call, regular expressions built and cached) is done here, before
+        /// the port is served, by one command of each kind to a throwaway device, unlogged.
+        /// </summary>
+        public static void WarmUp(Action<byte[]> output)
+        {
+            var log = Console.Out;
+            Console.SetOut(TextWriter.Null);
+            var image = Latin1.GetBytes("00.00.00.00");
+            var commands = Latin1.GetBytes("?sim_lks\r\n?plockset:0,0,0\r\n#cfg_psw@\r\n?version\r\n?get_temp_ids\r\nssl_chksm\r\nwarm\r\n#cfg_start@\r\n#cfg_send@")
+                .Concat(LE(9, 2)).Concat(new byte[] { 1, 1, 0, 1, 0, 1, 0, 13, 10 })
+                .Concat(Latin1.GetBytes("#cfg_write@\r\n#cfg_get@\u0001\r\n|FU_STRT*\r\n|FU_PCK*"))
+                .Concat(LE(image.Length + 6, 2)).Concat(LE(1, 2)).Concat(image).Concat(LE(Crc16(image), 2))
+                .Concat(Latin1.GetBytes("\r\n|FU_WRITE*\r\n")).ToArray();
+            new Device(new Dictionary<string, string>()) { Output = output }.Receive(commands, commands.Length);
+            Console.SetOut(log);
+        }
+
         public void Receive(byte[] bytes, int count)
         {
             input.AddRange(bytes.Take(count));
