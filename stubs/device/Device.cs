@@ -112,9 +112,10 @@ namespace DeviceSimulator
         /// <summary>
         /// A real device answers its first command at once: the simulator's first-use work (code
         /// compiled on its first call, regular expressions built and cached) is done here, before
-        /// the port is served, by one command of each kind to a throwaway device, unlogged.
+        /// the port is served, by one command of each kind to a throwaway device that neither logs
+        /// nor answers.
         /// </summary>
-        public static void WarmUp(Action<byte[]> output)
+        public static void WarmUp()
         {
             var log = Console.Out;
             Console.SetOut(TextWriter.Null);
@@ -124,7 +125,7 @@ namespace DeviceSimulator
                 .Concat(Latin1.GetBytes("#cfg_write@\r\n#cfg_get@\u0001\r\n|FU_STRT*\r\n|FU_PCK*"))
                 .Concat(LE(image.Length + 6, 2)).Concat(LE(1, 2)).Concat(image).Concat(LE(Crc16(image), 2))
                 .Concat(Latin1.GetBytes("\r\n|FU_WRITE*\r\n")).ToArray();
-            new Device(new Dictionary<string, string>()) { Output = output }.Receive(commands, commands.Length);
+            new Device(new Dictionary<string, string>()).Receive(commands, commands.Length);
             Console.SetOut(log);
         }
 

@@ -43,16 +43,7 @@ namespace DeviceSimulator
                 Console.Error.WriteLine(e.Message + "\n" + Usage);
                 return 2;
             }
-            // The warm-up's answers are written as the port's are, to /dev/null.
-            var sink = new FileStream("/dev/null", FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
-            Device.WarmUp(bytes =>
-            {
-                lock (sink)
-                {
-                    sink.Write(bytes, 0, bytes.Length);
-                    sink.Flush();
-                }
-            });
+            Device.WarmUp();
             while (true)
             {
                 Serve(device, link, end);
