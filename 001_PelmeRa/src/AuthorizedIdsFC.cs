@@ -481,6 +481,7 @@ namespace PelmeRa
         {
             editRow = e.RowIndex;
             editColumn = e.ColumnIndex;
+            acceptableText = Convert.ToString(grid.Rows[editRow].Cells[editColumn].Value);
             grid.Rows[editRow].Cells[editColumn].Style.BackColor = SystemColors.Window;
         }
 
