@@ -6,6 +6,8 @@ using Xunit;
 
 namespace Tests
 {
+    // A dialog is shown here too, so these run in turn with the window tests, never beside them.
+    [Collection("GALRALIN program")]
     public class PelmeRaLibraryTests
     {
         [Fact]
@@ -71,6 +73,33 @@ namespace Tests
             Assert.Equal(bytes, back.ToBytes());
             Assert.Equal("4C00", back.Rules[1].MatchValue);
             Assert.Equal(600, (int)back.Rules[0].IoNumber);
+        }
+
+        [Fact]
+        public void CustomSensorMultiplierTypedWithADotKeepsItsValue()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                using (var f = new CustomBleCfgTable(1))
+                {
+                    var config = new CustomSensorConfig(1);
+                    config.Rules.Add(new CustomRule { AdType = "16", Offset = 2, Length = 2, Action = 0, IoNumber = 600, IoLength = 2, Endianness = 1, Multiplier = 0.1, Constant = 0, Sign = 1 });
+                    f.LoadRulesIntoGrid(config);
+                    f.Show();
+                    var grid = (System.Windows.Forms.DataGridView)f.Controls.Find("dgvCustomSensor", true)[0];
+                    grid.CurrentCell = grid.Rows[0].Cells["cMultiplier"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "1.5";
+                    grid.EndEdit();
+                    Assert.Equal(1.5, f.GetConfig().Rules[0].Multiplier);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -286,7 +286,7 @@ namespace PelmeRa
             if (columnName == "cMultiplier")
             {
                 double multiplier;
-                if (double.TryParse((cell.Value?.ToString() ?? "1").Replace('.', ','), out multiplier))
+                if (double.TryParse((cell.Value?.ToString() ?? "1").Replace(',', '.').Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), NumberStyles.Float, CultureInfo.CurrentCulture, out multiplier))
                 {
                     // Same bounds as CsvFinalize. G15 keeps at most 15 significant digits in the
                     // stored text.
