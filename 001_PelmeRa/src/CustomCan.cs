@@ -464,7 +464,7 @@ namespace PelmeRa
             else if (currColIdx == CustomCanTable.Columns["MultLengthData"].Index)
             {
                 NumericUpDownEditingControl num = (NumericUpDownEditingControl)e.Control;
-                num.Maximum = 16 - Convert.ToByte(CustomCanTable.Rows[currRowIdx].Cells["MultStartData"].Value);
+                num.Maximum = Math.Min(16, 64 - Convert.ToByte(CustomCanTable.Rows[currRowIdx].Cells["MultStartData"].Value));
             }
 
         }
@@ -1176,23 +1176,38 @@ namespace PelmeRa
 
                     // Numbers are parsed with the current culture, matching how the export writes
                     // them, so a file reads back on a machine with the same number format.
-                    setFactor(float.Parse(words[(int)cCCFindexes.Factor]), (byte)newRow);
-                    setOffset(float.Parse(words[(int)cCCFindexes.Offset]), (byte)newRow);
-                    setFilterMin(Convert.ToUInt64(words[(int)cCCFindexes.FilterMin]), (byte)newRow);
-                    setFilterMax(Convert.ToUInt64(words[(int)cCCFindexes.FilterMax]), (byte)newRow);
-                    setDestId(Convert.ToUInt32(words[(int)cCCFindexes.StorageId]), Convert.ToInt32(words[(int)cCCFindexes.Part]), (byte)newRow);
-                    setMsgType(Convert.ToByte(words[(int)cCCFindexes.MsgType]), (byte)newRow);
-                    // The row type must already be set here. For J1939 the value is shifted right
-                    // by 8 and cut to four hex digits, so the type decides both the shift and the
-                    // width. Example: 0x00FEF100 becomes "0xFEF1" and reads back as 0xFEF100.
-                    setMsgId(Convert.ToUInt32(words[(int)cCCFindexes.MsgId]), (byte)newRow);
-                    setMsgStart(Convert.ToByte(words[(int)cCCFindexes.MsgStart]), (byte)newRow);
-                    setMsgLength(Convert.ToByte(words[(int)cCCFindexes.MsgLen]), (byte)newRow);
-                    setMsgFormat(Convert.ToByte(words[(int)cCCFindexes.MsgFormat]), (byte)newRow);
-                    setMultValue(Convert.ToUInt64(words[(int)cCCFindexes.MultValue]), (byte)newRow);
-                    setMultStart(Convert.ToByte(words[(int)cCCFindexes.MultStart]), (byte)newRow);                           
-                    setMultLength(Convert.ToByte(words[(int)cCCFindexes.MultLength]), (byte)newRow);
-                    setChannel(Convert.ToByte(words[(int)cCCFindexes.Channel]), (byte)newRow);
+                    try
+                    {
+                        setFactor(float.Parse(words[(int)cCCFindexes.Factor]), (byte)newRow);
+                        setOffset(float.Parse(words[(int)cCCFindexes.Offset]), (byte)newRow);
+                        setFilterMin(Convert.ToUInt64(words[(int)cCCFindexes.FilterMin]), (byte)newRow);
+                        setFilterMax(Convert.ToUInt64(words[(int)cCCFindexes.FilterMax]), (byte)newRow);
+                        setDestId(Convert.ToUInt32(words[(int)cCCFindexes.StorageId]), Convert.ToInt32(words[(int)cCCFindexes.Part]), (byte)newRow);
+                        setMsgType(Convert.ToByte(words[(int)cCCFindexes.MsgType]), (byte)newRow);
+                        // The row type must already be set here. For J1939 the value is shifted right
+                        // by 8 and cut to four hex digits, so the type decides both the shift and the
+                        // width. Example: 0x00FEF100 becomes "0xFEF1" and reads back as 0xFEF100.
+                        setMsgId(Convert.ToUInt32(words[(int)cCCFindexes.MsgId]), (byte)newRow);
+                        setMsgStart(Convert.ToByte(words[(int)cCCFindexes.MsgStart]), (byte)newRow);
+                        setMsgLength(Convert.ToByte(words[(int)cCCFindexes.MsgLen]), (byte)newRow);
+                        setMsgFormat(Convert.ToByte(words[(int)cCCFindexes.MsgFormat]), (byte)newRow);
+                        setMultValue(Convert.ToUInt64(words[(int)cCCFindexes.MultValue]), (byte)newRow);
+                        setMultStart(Convert.ToByte(words[(int)cCCFindexes.MultStart]), (byte)newRow);                           
+                        setMultLength(Convert.ToByte(words[(int)cCCFindexes.MultLength]), (byte)newRow);
+                        setChannel(Convert.ToByte(words[(int)cCCFindexes.Channel]), (byte)newRow);
+                    }
+                    catch (FormatException)
+                    {
+                        CustomCanTable.Rows.RemoveAt(newRow);
+                        MessageBox.Show("Bad data inside file", "Bad data", MessageBoxButtons.OK);
+                        break;
+                    }
+                    catch (OverflowException)
+                    {
+                        CustomCanTable.Rows.RemoveAt(newRow);
+                        MessageBox.Show("Bad data inside file", "Bad data", MessageBoxButtons.OK);
+                        break;
+                    }
                     // At the cap, rows with a null channel are pruned first so they do not count.
                     // The import stops only if the table is still full.
                     if (CustomCanTable.RowCount >= symbolsCount)
@@ -1245,7 +1260,7 @@ namespace PelmeRa
                 int lostCnt = 0;
 
                 // Only version 1 with at least 30 records is accepted.
-                if (paramCnt < 30 || versionCCC != 1)
+                if (paramCnt < 30 || versionCCC != 1 || ePackCnt < 5 || ePackCnt > buff_lst.Count)
                 {
                     warningBadCCC();
                     return;
@@ -1258,6 +1273,11 @@ namespace PelmeRa
                     // Each record is a 2-byte little-endian parameter index, then a 1-byte payload
                     // length, then that many payload bytes, so it spans length + 3 bytes. Records
                     // are removed from the front as they are counted.
+                    if (CCCFile.Count < 3 || CCCFile.Count < CCCFile[2] + 3)
+                    {
+                        warningBadCCC();
+                        return;
+                    }
                     int paramIndex = (CCCFile[1] << 8) + CCCFile[0];
                     int lenCCC = CCCFile[2];
                     CCCFile.RemoveRange(0, lenCCC + 3);
