@@ -139,10 +139,10 @@ namespace PelmeRa
             {
                 cbEnable.Enabled = true;
                 this.Text = "IoT Settings";
-                tbIoTEndpoint.Text = Encoding.Default.GetString(this.sIoTEndpoint);
-                tbMQTTClientId.Text = Encoding.Default.GetString(this.sClientId);
-                tbMQTTUseName.Text = Encoding.Default.GetString(this.sMqttUsername);
-                tbMqttPassword.Text = Encoding.Default.GetString(this.sMqttPassword);
+                tbIoTEndpoint.Text = Encoding.Default.GetString(this.sIoTEndpoint).TrimEnd('\0');
+                tbMQTTClientId.Text = Encoding.Default.GetString(this.sClientId).TrimEnd('\0');
+                tbMQTTUseName.Text = Encoding.Default.GetString(this.sMqttUsername).TrimEnd('\0');
+                tbMqttPassword.Text = Encoding.Default.GetString(this.sMqttPassword).TrimEnd('\0');
             }
             else
             {
