@@ -458,7 +458,7 @@ namespace PelmeRa
             // index 0 is kept for them.
             set
             {
-                if (HardwareVersion.Current.IsAnyOf(HW.Trace5NA, HW.Trace5, HW.Smart5) && !HardwareVersion.Current.IsTrace5ESP())
+                if (HardwareVersion.Current.IsAnyOf(HW.Trace5NA, HW.Trace5, HW.Smart5, HW.Eco4T_RS) && !HardwareVersion.Current.IsTrace5ESP())
                     if (value > 0)
                         value = 0;
                 cbxAinPort.SelectedIndex = value == 1 ? 1 : 0;
@@ -528,6 +528,16 @@ namespace PelmeRa
                     if (HardwareVersion.Current.IsAnyOf(HW.Trace5NA, HW.Trace5) && !HardwareVersion.Current.IsTrace5ESP())
                         if (value > 0)
                             value = 0;
+
+                    // A port number is mapped back to its list index by the item name, so it holds before
+                    // and after Load removes entries.
+                    if (HardwareVersion.Current.IsAnyOf(HW.Eco4T_RS, HW.Eco5, HW.Smart5))
+                    {
+                        int index = cbxDinPort.Items.IndexOf("DIN" + (value + 1));
+                        if (index < 0)
+                            return;
+                        value = index;
+                    }
 
                     cbxDinPort.SelectedIndex = value;
                 }
