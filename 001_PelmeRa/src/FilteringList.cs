@@ -43,7 +43,7 @@ public class FilteringList : ArrayList, IBindingList
            base.AddRange(completeList.Cast<Object>().Where(isValidItem).ToArray());
 
            // Deleted events carry the item's index in the old list, not in the rebuilt one.
-           for (int i = 0; i < oldList.Count; i++)
+           for (int i = oldList.Count - 1; i >= 0; i--)
            {
                if (this.IndexOf(oldList[i]) == -1)
                    ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, i));
@@ -169,6 +169,13 @@ public class FilteringList : ArrayList, IBindingList
               ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
        }
 
+       public override void Clear()
+       {
+              base.Clear();
+              completeList.Clear();
+              ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+       }
+
        public override void RemoveAt(int index)
        {
               Object obj = this[index];
@@ -186,10 +193,21 @@ public class FilteringList : ArrayList, IBindingList
               get => base[i];
               set
               {
-                     // Only the visible list is written. completeList keeps the old item, and the
-                     // new value is not checked against the filter.
-                     base[i] = value;
-                     ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemChanged, i));
+                     // Both lists are written, and a new value hidden by the filter leaves the
+                     // visible list.
+                     int ci = completeList.IndexOf(base[i]);
+                     if (ci >= 0)
+                            completeList[ci] = value;
+                     if (isValidItem(value))
+                     {
+                            base[i] = value;
+                            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemChanged, i));
+                     }
+                     else
+                     {
+                            base.RemoveAt(i);
+                            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, i));
+                     }
               }
        }
        #endregion
