@@ -57,6 +57,9 @@ namespace Tests
             Assert.Equal("bcher-kva", Punycode.ToASCII("Bücher"));
             Assert.Equal("bücher", Punycode.ToUnicode("bcher-kva"));
             Assert.Equal("мойдомен", Punycode.ToUnicode(Punycode.ToASCII("мойдомен")));
+            // A character outside the basic multilingual plane is one code point, not two halves.
+            Assert.Equal("bcher-kva83980g", Punycode.ToASCII("Bücher😀"));
+            Assert.Equal("bücher😀", Punycode.ToUnicode("bcher-kva83980g"));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace PelmeRa
           w *= (cBase - t);
         }
         // One more slot than the current output, since the decoded character is being inserted.
-        uint outputLength = (uint)output.Length + 1;
+        uint outputLength = (uint)codePointCount(output) + 1;
         bias = adapt(i - oldi, outputLength, oldi == 0);
         // i packs both the code point step and the insert position; e.g. i=7 with length 3
         // advances n by 2 and inserts at 1.
@@ -44,7 +44,7 @@ namespace PelmeRa
         if (n < cInitialN)
           throw new InvalidInputException();
         // The increment moves the next insert past the character just placed.
-        output.Insert((int)i, (char)n);
+        output.Insert(utf16Index(output, (int)i), char.ConvertFromUtf32((int)n));
         i++;
       }
       return output.ToString();
@@ -54,23 +54,28 @@ namespace PelmeRa
     /// </summary>
     public static string ToASCII(string s)
     {
-      string lower = s.ToLower();
+      string lower = s.ToLowerInvariant();
+      // Code points, so a character outside the basic multilingual plane counts as one, as in
+      // ToUnicode.
+      var points = new List<uint>();
+      for (int j = 0; j < lower.Length; j += char.IsSurrogatePair(lower, j) ? 2 : 1)
+        points.Add(char.IsSurrogatePair(lower, j) ? (uint)char.ConvertToUtf32(lower, j) : lower[j]);
       uint delta = 0, bias = cInitialBias;
       var ret = new StringBuilder(63);
       uint n = cInitialN;
-      var cs = lower.Where(c => c < cInitialN);
+      var cs = points.Where(c => c < cInitialN);
       uint b = (uint)cs.Count(), h = b;
       foreach (var c in cs)
-        ret.Append(c);
+        ret.Append((char)c);
       if (ret.Length > 0)
         ret.Append('-');
-      while (h < lower.Length) {
+      while (h < points.Count) {
         // Next smallest code point not yet handled; the delta grows by one step per remaining
         // position.
-        uint m = lower.Where(c => c >= n).Min();
+        uint m = points.Where(c => c >= n).Min();
         delta += (uint)(m - n) * (h + 1);
         n = m;
-        foreach (char c in lower) {
+        foreach (uint c in points) {
           if (c < n)
             delta++;
           if (c == n) {
@@ -170,6 +175,27 @@ namespace PelmeRa
         sb.Append(c);
       }
       return sb.ToString();
+    }
+
+    private static bool isPairAt(StringBuilder sb, int idx)
+    {
+      return char.IsHighSurrogate(sb[idx]) && idx + 1 < sb.Length && char.IsLowSurrogate(sb[idx + 1]);
+    }
+
+    private static int utf16Index(StringBuilder sb, int cp)
+    {
+      int idx = 0;
+      for (; cp > 0 && idx < sb.Length; cp--)
+        idx += isPairAt(sb, idx) ? 2 : 1;
+      return idx;
+    }
+
+    private static int codePointCount(StringBuilder sb)
+    {
+      int count = 0;
+      for (int idx = 0; idx < sb.Length; idx += isPairAt(sb, idx) ? 2 : 1)
+        count++;
+      return count;
     }
     #endregion
   }
