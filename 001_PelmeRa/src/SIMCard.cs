@@ -271,6 +271,7 @@ namespace PelmeRa
             {
                 SendUserFeedback("EnterPIN");
 
+                string enteredPin = null;
                 parent.Invoke(new Action(() =>
                 {
                     PinPukRequest ppr = 
@@ -278,13 +279,17 @@ namespace PelmeRa
                     ppr.Text = rm.GetString("EnterPIN");
                     if (ppr.ShowDialog() == DialogResult.OK)
                     {
-                        EnterPIN(ppr.PIN);
+                        enteredPin = ppr.PIN;
                         // res becomes true once the user confirms, whether or not EnterPIN
                         // succeeds; the status read afterwards decides whether the loop goes on.
                         res = true;
                     }
                 }));
 
+                if (res)
+                {
+                    EnterPIN(enteredPin);
+                }
             }
 
             status = GetStatus();
