@@ -158,7 +158,7 @@ namespace GALRALIN
                     s = System.Reflection.Assembly.GetExecutingAssembly().
                                 GetManifestResourceStream("ReleasePack.fwp");
                     ext = ".fwp";
-                    workAround = true;
+                    workAround = (s != null);
                 }
                 catch (System.Exception)
                 {
