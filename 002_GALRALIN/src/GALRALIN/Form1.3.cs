@@ -446,6 +446,7 @@ namespace GALRALIN
                         if (cbDevType.SelectedIndex != index)
                             loadCFGFile(false);
                         result = true;
+                        break;
                     }
                 }
             }
