@@ -101,6 +101,14 @@ namespace Tests
             Assert.Equal(4, Module1.cfg->timeSync);
             Assert.Equal(300, Module1.cfg->gsmRequestInterval);
             Assert.Equal("pool.ntp.org", Module1.getText(Module1.cfg->ntpServer));
+
+            // A stored server name the box refuses opens as empty, with the caret at 0.
+            Module1.setText(Module1.cfg->ntpServer, "ntp_server");
+            using (var f = new GPSNoFix(new System.Resources.ResourceManager("GALRALIN.Messages", typeof(GPSNoFix).Assembly)))
+            {
+                f.Show();
+                Assert.Equal("", Find<TextBox>(f, "textBox_NTPServer").Text);
+            }
         }
 
         [Fact]

@@ -122,8 +122,8 @@ namespace GALRALIN
                 // raises this handler again, which then matches and stores the same value.
                 textBox_NTPServer.Text = lastGoodIP;
                 // Puts the caret back where it was before the rejected keystroke. With the caret
-                // at 0 this computes -1, which the property does not accept.
-                textBox_NTPServer.SelectionStart = oldSelectionStart - 1;
+                // at 0 it stays at 0, since the property does not accept -1.
+                textBox_NTPServer.SelectionStart = Math.Max(0, oldSelectionStart - 1);
             }
             else
                 lastGoodIP = textBox_NTPServer.Text;
