@@ -570,7 +570,7 @@ namespace GALRALIN
             addIO(842, "TK_CAN_Fridge_Ambient_temp", IO16, ThermoKingCAN, 5ul);
             // A CAN-reported ignition, separate from the DIN4 ignition channel (number 5). Both
             // can exist in the table at the same time.
-            addIO(843, "TK_CAN_Fridge_Zone_2_temp", IO16, HaveTK, 5ul);
+            addIO(843, "TK_CAN_Fridge_Zone_2_temp", IO16, ThermoKingCAN, 5ul);
             addIO(844, "TK_CAN_Fridge_Zone_3_temp", IO16, ThermoKingCAN, 5ul);
             addIO(846, "TK_CAN_Fridge_Alarm_count", IO8, ThermoKingCAN, 7ul);
             addIO(144, "OTtemperaturesensor1", IO16, HaveOTtempSens, 133ul);
