@@ -104,9 +104,10 @@ namespace GALRALIN
         {
             Dictionary<UInt16, string> availableIONamesDictionary = new Dictionary<ushort, string>();
             foreach (IODescriptor io in ios) {
-                // Every IO is listed, available or not, under its "A" name and id. The cast keeps
+                // Every available IO is listed under its "A" name and id. The cast keeps
                 // only the low 16 bits, so an id of 65537 becomes 1; a repeated key makes Add
                 // throw.
+                if(!isAvailable(io)) continue;
                 string iname = io.GetINameA(rm);   // Always use "A" name
                 availableIONamesDictionary.Add((UInt16)io.GetIdA(rm), iname);
             }
