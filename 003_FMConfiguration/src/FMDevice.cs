@@ -352,6 +352,13 @@ namespace FMConfiguration
                         valh.Add(float.Parse(res[2]));
                         valh.Add(float.Parse(res[3]));
                     }
+                    else
+                    {
+                        valh.Add(2999);
+                        valh.Add(2999);
+                        valh.Add(2999);
+                        valh.Add(2999);
+                    }
                 }
                 else
                 {
