@@ -76,6 +76,9 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             this.parsed = 0;
+            Result.SDVersion = null;
+            Result.APVersion = null;
+            Result.BLVersion = null;
         }
     }
 }
