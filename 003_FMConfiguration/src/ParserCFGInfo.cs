@@ -61,6 +61,7 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             this.parsed = 0;
+            Result.HWVersion = null;
         }
     }
 }
