@@ -292,7 +292,7 @@ namespace PelmeRa
             if (Regex.IsMatch(tb.Text, "[^a-fA-F0-9]"))
             {
                 tb.Text = Regex.Replace(tb.Text, "[^a-fA-F0-9]", "");
-                tb.SelectionStart = savedCursorPos - 1;
+                tb.SelectionStart = Math.Max(0, savedCursorPos - 1);
                 SystemSounds.Beep.Play();
             }
             else
