@@ -24,7 +24,7 @@ namespace FMConfiguration
         };
         ParserTextLine lineParser = new ParserTextLine();
         int parsed = 0;
-        public FMVersion Result { get; } = new FMVersion();
+        public FMVersion Result { get; private set; } = new FMVersion();
 
         protected override ParserResult onInputUpdate(List<byte> input)
         {
@@ -105,6 +105,7 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             this.parsed = 0;
+            Result = new FMVersion();
         }
     }
     public class BLEStates
