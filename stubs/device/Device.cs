@@ -1,5 +1,5 @@
 // Stand-in for the tracking device (no part of the program): answers the device's serial protocol
-// (GAPS.md "Wire protocol") from its start options and from what it was sent.
+// from its start options and from what it was sent.
 using System;
 using System.Collections.Generic;
 using System.IO;
