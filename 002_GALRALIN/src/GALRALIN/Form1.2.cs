@@ -179,8 +179,7 @@ namespace GALRALIN
 
 
             string fwVersion = null, bleAppVer = null, bleBlVer = null, bleSdVer = null;
-            FMConfiguration.FMVersion ska;
-            ska = ReadVersions(false, false);
+            ReadVersions(false, false);
 
             bool fwAns = true;
             bool hasBLE = HardwareVersion.Current.HasSeparateBluetoothMCU();
