@@ -39,7 +39,7 @@ namespace FMConfiguration
             {
                 var data = fragment.ToList();
                 var count = LittleEndian.toInt(data.GetRange(0, 2));
-                data.RemoveRange(0, 2);
+                data.RemoveRange(0, offset);
                 for (; count > 0; count--)
                 {
                     // A truncated header stops parsing this fragment without an error, so a short

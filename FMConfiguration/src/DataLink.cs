@@ -109,8 +109,8 @@ namespace FMConfiguration
         /// </summary>
         public bool WriteConfig(IEnumerable<IEnumerable<byte>> packets)
         {
-            ProfileSizeCalculator fragmentsSizeOk = new ProfileSizeCalculator(packets);
-            if (!fragmentsSizeOk.isSizesAreOk())
+            ProfileSizeCalculator sizeCalculator = new ProfileSizeCalculator(packets);
+            if (!sizeCalculator.isSizesAreOk())
                 return false;
             try
             {

@@ -63,7 +63,7 @@ namespace FMConfiguration
             cpu2AppVersion = null;
             btBlVersion = null;
             btSdVersion = null;
-            bool isIntPlace =false;
+            bool useCombinedUpdate =false;
             ParserOTAInfo parserOta = new ParserOTAInfo();
             if (useOTAPartition == true)
             {
@@ -81,7 +81,7 @@ namespace FMConfiguration
             {
                 try
                 {
-                    byte[] comboData = ComboFWParser.ComboFWFileParse(st, bl_sign, cpu2_state, fw_version, out fwVersion, out cpu2AppVersion, out btBlVersion, out btSdVersion, out isIntPlace);
+                    byte[] comboData = ComboFWParser.ComboFWFileParse(st, bl_sign, cpu2_state, fw_version, out fwVersion, out cpu2AppVersion, out btBlVersion, out btSdVersion, out useCombinedUpdate);
                     // The parser returns no versions at all when the file does not fit this
                     // device.
                     if (fwVersion == null && cpu2AppVersion == null && btBlVersion == null && btSdVersion == null)
@@ -109,7 +109,7 @@ namespace FMConfiguration
                     // ends below 100 before the final report.
                     double pktCount = (double)comboStream.Length / 512 + 1;
                     this.reportFUStatus(0, FWUStatus.FWUConnecting);
-                    if (isIntPlace == true)
+                    if (useCombinedUpdate == true)
                         communication.executeCommand("|FU_STRT_M*\r\n", new ParserFWSend(), 45000);
                     else
                         communication.executeCommand("|FU_STRT*\r\n", new ParserFWSend(), 45000);
@@ -138,7 +138,7 @@ namespace FMConfiguration
                         timeout += 10000;
                     if (btSdVersion != null)
                         timeout += 60000;
-                    if (isIntPlace == true)
+                    if (useCombinedUpdate == true)
                     {
                         if (Encoding.ASCII.GetString(communication.executeCommand("|FU_WRITE_FB*\r\n", new ParserFWSendWERR(), timeout)).Contains("ERR"))
                             throw new Exception("FW update error!");
@@ -425,8 +425,7 @@ namespace FMConfiguration
             {
                 return null;
             }
-            var imei = imeiSs[1].Trim();
-            return imei;
+            return imeiSs[1].Trim();
         }
 
         /// <summary>
@@ -471,25 +470,25 @@ namespace FMConfiguration
         /// <summary>
         /// Reflected CRC-16 with polynomial 0x8408 and initial value 0, over data bytes only.
         /// </summary>
-        private Int32 crc16(byte[] pucData, int offset, Int32 ucLen)
+        private Int32 crc16(byte[] data, int offset, Int32 length)
         {
-            Int32 CRC = 0x8408;
-            Int32 CFF, PNX, Wi;
-            Int32 ACC = 0x0000;
-            for (CFF = offset; CFF < offset + ucLen; CFF++)
+            Int32 polynomial = 0x8408;
+            Int32 index, lowBit, bit;
+            Int32 crc = 0x0000;
+            for (index = offset; index < offset + length; index++)
             {
-                ACC = ACC ^ pucData[CFF];
-                for (Wi = 0; Wi < 8; Wi++)
+                crc = crc ^ data[index];
+                for (bit = 0; bit < 8; bit++)
                 {
-                    PNX = (ACC & 1);
-                    ACC >>= 1;
-                    if (PNX != 0)
+                    lowBit = (crc & 1);
+                    crc >>= 1;
+                    if (lowBit != 0)
                     {
-                        ACC ^= CRC;
+                        crc ^= polynomial;
                     }
                 }
             }
-            return ACC;
+            return crc;
         }
 
         private void reportFUStatus(double progress,FWUStatus status)

@@ -64,8 +64,8 @@ namespace FMConfiguration
 
         private static ParamDescription[] createParamTables(String targetGroup)
         {
-            List<ParamDescription> tmpB = new List<ParamDescription>();
-            List<ParamDescription> tmpP = new List<ParamDescription>();
+            List<ParamDescription> baseDescriptions = new List<ParamDescription>();
+            List<ParamDescription> profileDescriptions = new List<ParamDescription>();
 
             // Reads the static list, so a ParamTable must be constructed with the file before
             // BaseParam or ProfileParam is first used.
@@ -81,23 +81,23 @@ namespace FMConfiguration
                     string[] paramHWvers = fileRow[1].Split(',');
                     if (paramID < 1000 || paramID >= 5000)  // for base params
                     {
-                        tmpB.Add(new ParamDescription(paramID, FMTypeSet.Set(paramHWvers)));
+                        baseDescriptions.Add(new ParamDescription(paramID, FMTypeSet.Set(paramHWvers)));
                     }
                     else // for profile params function is adding 1000
                     {
                         // Folds ids 1000..4999 onto 0..999, for example 2017 -> 17. Rows for
                         // different profiles then collapse into one during Distinct.
-                        tmpP.Add(new ParamDescription((paramID % 1000), FMTypeSet.Set(paramHWvers)));
+                        profileDescriptions.Add(new ParamDescription((paramID % 1000), FMTypeSet.Set(paramHWvers)));
                     }
                 }
             }
             if (targetGroup.Equals("B"))
             {
-                return tmpB.Distinct(new PDComparer()).ToArray();
+                return baseDescriptions.Distinct(new PDComparer()).ToArray();
             }
             else if (targetGroup.Equals("P"))
             {
-                return tmpP.Distinct(new PDComparer()).ToArray();
+                return profileDescriptions.Distinct(new PDComparer()).ToArray();
             }
             else
             {

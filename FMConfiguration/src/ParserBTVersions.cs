@@ -24,7 +24,7 @@ namespace FMConfiguration
                 {
                     if (lineParser.addByte(b) == ParserResult.Completed)
                     {
-                        string resp = Encoding.ASCII.GetString((byte[])lineParser.getInput());
+                        string resp = Encoding.ASCII.GetString(lineParser.getInput());
                         lineParser = new ParserTextLine();
                         string[] splt = resp.Split(',', ';');
                         // A line with fewer than three fields throws, which is caught below and

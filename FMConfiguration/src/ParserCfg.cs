@@ -17,8 +17,7 @@ namespace FMConfiguration
             // Waits for 8 bytes (5 prefix, 2 length, 1 more) before checking the header.
             if (prefixChecked == false && byteCnt >= 8)
             {
-                byte[] tmp = input.Take(5).ToArray();
-                if (Encoding.ASCII.GetString(tmp) != "@cfg#") return ParserResult.Error;
+                if (Encoding.ASCII.GetString(input.Take(5).ToArray()) != "@cfg#") return ParserResult.Error;
 
                 packetLength = LittleEndian.toInt(input.Skip(5).Take(2));
                 // Lengths 1..3 cannot hold the CRC and CR LF. Zero is allowed and completes at 8

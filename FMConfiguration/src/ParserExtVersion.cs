@@ -36,7 +36,7 @@ namespace FMConfiguration
                 {
                     if (lineParser.addByte(b) == ParserResult.Completed)
                     {
-                        string resp = Encoding.ASCII.GetString((byte[])lineParser.getInput());
+                        string resp = Encoding.ASCII.GetString(lineParser.getInput());
                         lineParser = new ParserTextLine();
                         string[] splt = resp.Split(':');
                         // Keys are compared in upper case, but the values keep the case they
@@ -67,13 +67,11 @@ namespace FMConfiguration
                             if (int.TryParse(splt[1].Trim(), out state))
                             {
                                 // A number that is not in the list yields null, not Unknown.
-                                ExtStates t = extStateList.FirstOrDefault(v => (int)v.state == state);
-                                Result.ExtState = t;
+                                Result.ExtState = extStateList.FirstOrDefault(v => (int)v.state == state);
                             }
                             else
                             {
-                                ExtStates t = new ExtStates(ExtStatesVal.Unknown, "Unknown");
-                                Result.ExtState = t;
+                                Result.ExtState = new ExtStates(ExtStatesVal.Unknown, "Unknown");
                             }
                         }
                     }

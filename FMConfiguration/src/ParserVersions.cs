@@ -25,7 +25,7 @@ namespace FMConfiguration
                 {
                     if (lineParser.addByte(b) == ParserResult.Completed)
                     {
-                        string resp = Encoding.ASCII.GetString((byte[])lineParser.getInput());
+                        string resp = Encoding.ASCII.GetString(lineParser.getInput());
                         lineParser = new ParserTextLine();
                         string[] splt = resp.Split(':');
                         string cmd = splt[0].ToUpper();

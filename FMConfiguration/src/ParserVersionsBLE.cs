@@ -34,7 +34,7 @@ namespace FMConfiguration
                 {
                     if (lineParser.addByte(b) == ParserResult.Completed)
                     {
-                        string resp = Encoding.ASCII.GetString((byte[])lineParser.getInput());
+                        string resp = Encoding.ASCII.GetString(lineParser.getInput());
                         lineParser = new ParserTextLine();
                         string[] splt = resp.Split(':');
                         string cmd = splt[0].ToUpper();
@@ -70,13 +70,11 @@ namespace FMConfiguration
                             // null. Text that does not parse gives Unknown instead.
                             if(int.TryParse(splt[1].Trim(), out state))
                             {
-                                BLEStates t = bleStateList.FirstOrDefault(v => (int)v.state == state);
-                                Result.BLEState = t;
+                                Result.BLEState = bleStateList.FirstOrDefault(v => (int)v.state == state);
                             }
                             else
                             {
-                                BLEStates t = new BLEStates(BleStatesVal.Unknown, "Unknown");
-                                Result.BLEState = t;
+                                Result.BLEState = new BLEStates(BleStatesVal.Unknown, "Unknown");
                             }
                             
                         }

@@ -36,7 +36,7 @@ namespace FWPProcessor
 
             string targetDevice = null;
             FWObj fwFile = null;
-            JavaScriptSerializer jsrz = new JavaScriptSerializer();
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
             // The first 4 bytes are reserved for the total length, patched in once every image has
             // been appended.
             var retVal = new byte[4];
@@ -51,7 +51,7 @@ namespace FWPProcessor
                     {
                         var manifestText = new StreamReader(reader).ReadToEnd(); //and read json text to string
                         Console.WriteLine(manifestText);
-                        fwFile = jsrz.Deserialize<FWObj>(manifestText); //then convert the json data to the object
+                        fwFile = serializer.Deserialize<FWObj>(manifestText); //then convert the json data to the object
                     }
 
                     // Throws if the manifest lacks a devices list or an entry has a null bl_sign;
@@ -225,8 +225,7 @@ namespace FWPProcessor
             {
                 using (Stream stream = bin_entry.Open())
                 {
-                    var binBytes = StreamExtensions.ReadAllBytes(stream); //read bytes from archive bin file
-                    fwData.binBytes = binBytes;
+                    fwData.binBytes = StreamExtensions.ReadAllBytes(stream); //read bytes from archive bin file
                 }
             }
 
@@ -235,8 +234,7 @@ namespace FWPProcessor
             {
                 using (Stream stream = dat_entry.Open())
                 {
-                    var datBytes = StreamExtensions.ReadAllBytes(stream); //read bytes from archive dat file
-                    fwData.datBytes = datBytes;
+                    fwData.datBytes = StreamExtensions.ReadAllBytes(stream); //read bytes from archive dat file
                 }
             }
         }
