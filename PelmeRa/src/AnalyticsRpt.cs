@@ -59,8 +59,8 @@ namespace PelmeRa
             try
             {
                 string dordabexDomain = "dordabex";
-                string deviceIP = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().DomainName;
-                if (deviceIP.ToLower().Contains(dordabexDomain))
+                string domainName = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().DomainName;
+                if (domainName.ToLower().Contains(dordabexDomain))
                     dordabexPc = true;
             }
             catch (Exception)

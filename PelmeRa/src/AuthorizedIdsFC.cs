@@ -668,9 +668,9 @@ namespace PelmeRa
 
         private void IDs_import_csv_Click(object sender, EventArgs e)
         {
-            var Form = new AuthorizedIdsCSVtype();
-            Form.ShowDialog();
-            if (Form.selection != 0)
+            var typeDialog = new AuthorizedIdsCSVtype();
+            typeDialog.ShowDialog();
+            if (typeDialog.selection != 0)
             {
                 string line;
                 int count = 0;
@@ -705,7 +705,7 @@ namespace PelmeRa
                         {
                             // selection 1 to 3 picks the hex, decimal or text parser, and 0 means
                             // the type dialog was cancelled.
-                            toPtr[Form.selection - 1](ptrTab[count], line);
+                            toPtr[typeDialog.selection - 1](ptrTab[count], line);
                         }
                         catch
                         {
@@ -730,9 +730,9 @@ namespace PelmeRa
 
         private void IDs_export_csv_Click(object sender, EventArgs e)
         {
-            var Form = new AuthorizedIdsCSVtype();
-            Form.ShowDialog();
-            if (Form.selection != 0)
+            var typeDialog = new AuthorizedIdsCSVtype();
+            typeDialog.ShowDialog();
+            if (typeDialog.selection != 0)
             {
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.FileName = $"export.csv";
@@ -742,7 +742,7 @@ namespace PelmeRa
                 {
                     StreamWriter sw = new StreamWriter(sfd.FileName);
                     foreach (DataGridViewRow row in grid.Rows)
-                        sw.WriteLine(row.Cells[Form.selection - 1].Value);
+                        sw.WriteLine(row.Cells[typeDialog.selection - 1].Value);
                     sw.Close();
                 }
             }

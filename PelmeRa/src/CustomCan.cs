@@ -386,7 +386,7 @@ namespace PelmeRa
 
         private void CustomCanTable_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            int currCellIdx = CustomCanTable.CurrentCell.RowIndex;
+            int currRowIdx = CustomCanTable.CurrentCell.RowIndex;
             int currColIdx = CustomCanTable.CurrentCell.ColumnIndex;
 
 
@@ -397,7 +397,7 @@ namespace PelmeRa
                     // Committing first puts the typed text into the cell Value, which
                     // msgIdFixLength reads; without it the fix would act on the old value.
                     CustomCanTable.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    msgIdFixLength(currCellIdx);
+                    msgIdFixLength(currRowIdx);
                 }
             }
 
@@ -406,7 +406,7 @@ namespace PelmeRa
                 if ((CustomCanTable.Columns["MultValueData"].Index == currColIdx) || (CustomCanTable.Columns["MultLengthData"].Index == currColIdx))
                 {
                     CustomCanTable.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    multValueFixLength(currCellIdx);
+                    multValueFixLength(currRowIdx);
                 }
             }
             // Every other dirty edit is committed at once, so a combo or up-down change takes
@@ -510,11 +510,11 @@ namespace PelmeRa
         /// </summary>
         private void DestDataFixSelectedVisibility(DataGridViewComboBoxEditingControl cb)
         {
-            string currCell = CustomCanTable.CurrentCell.Value.ToString();
+            string currDest = CustomCanTable.CurrentCell.Value.ToString();
             delDestIoStr.Clear();
             foreach (DataGridViewRow row in CustomCanTable.Rows)
             {
-                if (row.Cells["DestData"].Value.ToString() != defaultDest && row.Cells["DestData"].Value.ToString() != currCell)
+                if (row.Cells["DestData"].Value.ToString() != defaultDest && row.Cells["DestData"].Value.ToString() != currDest)
                 {
                     delDestIoStr.Add(row.Cells["DestData"].Value.ToString());
                 }
@@ -530,7 +530,7 @@ namespace PelmeRa
             }
 
             // The item list was rebuilt, so the row's value is selected again to keep it shown.
-            cb.SelectedItem = currCell;
+            cb.SelectedItem = currDest;
 
         }
 
@@ -896,16 +896,16 @@ namespace PelmeRa
             {
                 invDestIo.TryGetValue(CustomCanTable.Rows[index].Cells["DestData"].Value.ToString(), out AddrDestIo);
 
-                List<string> listOfKeys;
-                localDestIo.TryGetValue(AddrDestIo, out listOfKeys);
+                List<string> destStrings;
+                localDestIo.TryGetValue(AddrDestIo, out destStrings);
 
-                if (listOfKeys != null)
+                if (destStrings != null)
                 {
                     dest[0] = AddrDestIo;
 
-                    if (listOfKeys.Count() > 1)
+                    if (destStrings.Count() > 1)
                     {
-                        dest[1] = listOfKeys.IndexOf(CustomCanTable.Rows[index].Cells["DestData"].Value.ToString()) + 1;
+                        dest[1] = destStrings.IndexOf(CustomCanTable.Rows[index].Cells["DestData"].Value.ToString()) + 1;
                     }
                 }
             }
@@ -1257,7 +1257,7 @@ namespace PelmeRa
                 int ePackCnt = (buff_lst[1] << 8) + buff_lst[0];
                 int paramCnt = (buff_lst[4] << 8) + buff_lst[3];
                 int versionCCC = buff_lst[2];
-                int lostCnt = 0;
+                int inRangeCnt = 0;
 
                 // Only version 1 with at least 30 records is accepted.
                 if (paramCnt < 30 || versionCCC != 1 || ePackCnt < 5 || ePackCnt > buff_lst.Count)
@@ -1284,12 +1284,12 @@ namespace PelmeRa
                     // This counts records whose index falls in the inclusive range given to
                     // setEngCCParamId. That range must be set before import, otherwise both bounds
                     // are 0.
-                    if ((paramIndex >= d_id_eng_custom_can_str) && (paramIndex <= d_id_eng_custom_can_end)) lostCnt++;
+                    if ((paramIndex >= d_id_eng_custom_can_str) && (paramIndex <= d_id_eng_custom_can_end)) inRangeCnt++;
                     paramCnt--;
                 }
                 // The file is accepted only if at least 30 of its records fall in that range. On
                 // rejection diffContent is set to null, so getCCCDiffContent returns null.
-                if (lostCnt < 30)
+                if (inRangeCnt < 30)
                 {
                     warningBadCCC();
                     return;
@@ -1342,7 +1342,7 @@ namespace PelmeRa
                     // message ID, type, start, length, format, multiplexer value, multiplexer
                     // start, multiplexer length, part, channel. The import reads by cCCFindexes,
                     // which must follow the same order.
-                    string chosenSymbol = getFactor(i).ToString() + 
+                    string csvLine = getFactor(i).ToString() + 
                                 ";" + getOffset(i).ToString() +
                                 ";" + getFilterMin(i).ToString() +
                                 ";" + getFilterMax(i).ToString() +
@@ -1362,7 +1362,7 @@ namespace PelmeRa
 
                     // ASCII uses one byte per character, so the string length equals the byte
                     // count.
-                    fs.Write(Encoding.ASCII.GetBytes(chosenSymbol), 0, chosenSymbol.Length);
+                    fs.Write(Encoding.ASCII.GetBytes(csvLine), 0, csvLine.Length);
                 }
                 fs.Close();
             }

@@ -1044,13 +1044,13 @@ namespace PelmeRa
         /// </summary>
         private void cbxIOinput_SelectedIndexChanged(object sender, EventArgs e)
         {
-            UInt16 selectedIndex = validIOs.FirstOrDefault(x => x.Value == cbxIOinput.SelectedItem.ToString()).Key;
+            UInt16 selectedIo = validIOs.FirstOrDefault(x => x.Value == cbxIOinput.SelectedItem.ToString()).Key;
             bool showWarning;
 
-            showWarning = !enabledIOs1.Contains(selectedIndex);
-            showWarning |= !enabledIOs2.Contains(selectedIndex);
-            showWarning |= !enabledIOs3.Contains(selectedIndex);
-            showWarning |= !enabledIOs4.Contains(selectedIndex);
+            showWarning = !enabledIOs1.Contains(selectedIo);
+            showWarning |= !enabledIOs2.Contains(selectedIo);
+            showWarning |= !enabledIOs3.Contains(selectedIo);
+            showWarning |= !enabledIOs4.Contains(selectedIo);
 
             String textToShow = "";
 
@@ -1058,19 +1058,19 @@ namespace PelmeRa
             if (true == showWarning)
             {
                 textToShow = "Input not enabled in profile(s): ";
-                if (false == enabledIOs1.Contains(selectedIndex))
+                if (false == enabledIOs1.Contains(selectedIo))
                 {
                     textToShow += "1 ";
                 }
-                if (false == enabledIOs2.Contains(selectedIndex))
+                if (false == enabledIOs2.Contains(selectedIo))
                 {
                     textToShow += "2 ";
                 }
-                if (false == enabledIOs3.Contains(selectedIndex))
+                if (false == enabledIOs3.Contains(selectedIo))
                 {
                     textToShow += "3 ";
                 }
-                if (false == enabledIOs4.Contains(selectedIndex))
+                if (false == enabledIOs4.Contains(selectedIo))
                 {
                     textToShow += "4 ";
                 }

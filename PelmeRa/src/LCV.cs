@@ -500,8 +500,7 @@ namespace PelmeRa
                     return new string[0];
                 // Names come in table order for the current make, limited to the groups valid on
                 // this hardware and port setup.
-                string[] groups = (from g in lcvGroups where g.Manufacturer == this.mnf.Value && isValidGroup(g) select g.Name).ToArray();
-                return groups;
+                return (from g in lcvGroups where g.Manufacturer == this.mnf.Value && isValidGroup(g) select g.Name).ToArray();
             }
         }
 

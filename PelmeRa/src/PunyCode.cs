@@ -73,7 +73,7 @@ namespace PelmeRa
         // Next smallest code point not yet handled; the delta grows by one step per remaining
         // position.
         uint m = points.Where(c => c >= n).Min();
-        delta += (uint)(m - n) * (h + 1);
+        delta += (m - n) * (h + 1);
         n = m;
         foreach (uint c in points) {
           if (c < n)
@@ -105,7 +105,7 @@ namespace PelmeRa
     private static readonly uint cBase = 36;
     private static readonly uint cTMin = 1;
     private static readonly uint cTMax = 26;
-    private static readonly uint cSqew = 38;
+    private static readonly uint cSkew = 38;
     private static readonly uint cDamp = 700;
     private static readonly uint cInitialBias = 72;
     private static readonly uint cInitialN = 128;
@@ -120,7 +120,7 @@ namespace PelmeRa
       uint k = 0;
       for (; delta > (cBase - cTMin) * cTMax / 2; k += cBase)
         delta /= cBase - cTMin;
-      return k + (cBase - cTMin + 1) * delta / (delta + cSqew);
+      return k + (cBase - cTMin + 1) * delta / (delta + cSkew);
     }
 
     private static string[] splitInput(string input)
@@ -133,9 +133,9 @@ namespace PelmeRa
         return new string[] { "", input };
       else
       {
-        string extended = input.Substring(0, i);
-        string actual = input.Substring(i + 1);
-        return new string[] {extended, actual};
+        string basic = input.Substring(0, i);
+        string deltas = input.Substring(i + 1);
+        return new string[] {basic, deltas};
       }
     }
     #endregion

@@ -173,7 +173,7 @@ namespace PelmeRa
 			bool res = false;
 			// Mode "2" with a dummy PIN queries the lock state; a first field of "1" means the PIN
 			// request is enabled.
-			bool icommand = 
+			bool ok = 
 			InvokeCommand("GetSIMLockStatusPleaseWait", "GetSIMLockStatus", "sim_cls", "2,0000",
 			args =>  
 			{
@@ -183,7 +183,7 @@ namespace PelmeRa
 
 			status = res;
 
-			return icommand;
+			return ok;
 		}
 
 		/// <summary>
@@ -418,8 +418,8 @@ namespace PelmeRa
 									return status;
 								}
 
-								bool b;
-								if (!GetPINRequestStatus(out b))
+								bool pinRequestEnabled;
+								if (!GetPINRequestStatus(out pinRequestEnabled))
 								{
 									ParentInvoke(() =>
 									{
@@ -434,7 +434,7 @@ namespace PelmeRa
 
 								// The PIN request is enabled with the old PIN before ChangePIN
 								// runs.
-								if (!b && !EnablePINRequest(true, pc.OldPIN))
+								if (!pinRequestEnabled && !EnablePINRequest(true, pc.OldPIN))
 								{
 									ParentInvoke(() =>
 									{

@@ -74,7 +74,7 @@ namespace PelmeRa
 
             // OCSP controls are hidden on the listed hardware types, which include Ftx. Hostname
             // validation, in contrast, is shown only on Ftx.
-            var isNotFtxOrRRM = !HardwareVersion.Current.IsAnyOf(new[]
+            var showOcsp = !HardwareVersion.Current.IsAnyOf(new[]
             {
                 HW.Trace5NA, HW.HCV5, HW.LCV5, HW.PRO5, HW.SM5, HW.Eco4S_T,
                 HW.Eco4T_RS, HW.FTE, HW.Trace5, HW.HCV5Lite, HW.Ftx
@@ -85,11 +85,11 @@ namespace PelmeRa
                 HW.Ftx
             });
 
-            cbOCSP1.Enabled = isNotFtxOrRRM;
-            cbOCSP1.Visible = isNotFtxOrRRM;
-            cbOCSP2.Enabled = isNotFtxOrRRM;
-            cbOCSP2.Visible = isNotFtxOrRRM;
-            lblOCSP.Visible = isNotFtxOrRRM;
+            cbOCSP1.Enabled = showOcsp;
+            cbOCSP1.Visible = showOcsp;
+            cbOCSP2.Enabled = showOcsp;
+            cbOCSP2.Visible = showOcsp;
+            lblOCSP.Visible = showOcsp;
 
             // Hostname validation is for FTx only
             cbHostnameValidation1.Enabled = IsFtx;
@@ -507,7 +507,7 @@ namespace PelmeRa
                 // The device echoes the packet number little-endian in bytes 7 and 8 of its reply,
                 // in the same byte order it was sent. Any mismatch aborts the whole transfer, and
                 // the completion handler then sends ssl_cancel.
-                int PacketNoRx = (int)(rep[7] + (rep[8] << 8));
+                int PacketNoRx = rep[7] + (rep[8] << 8);
                 if (packet_num != PacketNoRx)
                 {
                     throw new ApplicationException("Fwwriteerror");
@@ -515,15 +515,15 @@ namespace PelmeRa
                 packet_num++;
             }
 
-            ParserFWSend _IntBckGrndParseFWSend = new ParserFWSend();
+            ParserFWSend writeParser = new ParserFWSend();
             // The upload command decides which slot the device writes the received data into. A
             // command not listed here sends no write at all.
             switch (args.Command)
             {
-                case "ssl_ca0": Communication.executeCommand("|FU_WRITE_S1*\r\n", _IntBckGrndParseFWSend, 30000); break;
-                case "ssl_ca1": Communication.executeCommand("|FU_WRITE_S2*\r\n", _IntBckGrndParseFWSend, 30000); break;
-                case "ssl_cc": Communication.executeCommand("|FU_WRITE_CC*\r\n", _IntBckGrndParseFWSend, 30000); break;
-                case "ssl_ck": Communication.executeCommand("|FU_WRITE_PK*\r\n", _IntBckGrndParseFWSend, 30000); break;
+                case "ssl_ca0": Communication.executeCommand("|FU_WRITE_S1*\r\n", writeParser, 30000); break;
+                case "ssl_ca1": Communication.executeCommand("|FU_WRITE_S2*\r\n", writeParser, 30000); break;
+                case "ssl_cc": Communication.executeCommand("|FU_WRITE_CC*\r\n", writeParser, 30000); break;
+                case "ssl_ck": Communication.executeCommand("|FU_WRITE_PK*\r\n", writeParser, 30000); break;
             }
         }
 

@@ -45,18 +45,16 @@ namespace PelmeRa
     {
         /// <summary>
         /// Reads every line of the embedded params.txt resource and builds a ParamTable from them;
-        /// the table is only a local here.
+        /// the table is not kept.
         /// </summary>
         public setParamsTXT()
         {
             List<string> paramsFromTXT = new List<string>();
             Assembly a = Assembly.GetExecutingAssembly();
 
-            String tmpf = "PelmeRa.params.txt";
-
             // GetManifestResourceStream returns null when the resource name does not match, and
             // the StreamReader constructor then throws.
-            using (StreamReader txtStream = new StreamReader(a.GetManifestResourceStream(tmpf)))
+            using (StreamReader txtStream = new StreamReader(a.GetManifestResourceStream("PelmeRa.params.txt")))
             {
                 string line;
                 while ((line = txtStream.ReadLine()) != null)
@@ -65,7 +63,7 @@ namespace PelmeRa
                 }
 
             }
-            ParamTable paramTbl = new ParamTable(paramsFromTXT);
+            new ParamTable(paramsFromTXT);
         }
 
     }
