@@ -559,7 +559,7 @@ namespace GALRALIN
 		private unsafe bool IsEnabledInCustomSleep(int index)
 		{
 			// True only in sleep mode 3 when the profile byte at 1811 + index equals 1.
-			return sleepMode == 3 && *(Module1.profile_for_config + 1811 + index) == 1;
+			return sleepMode == 3 && *(Module1.profile_for_config + (int)Utils.PROFILE.CUSTOM_SLEEP_SOURCES + index) == 1;
 		}
 
 		/// <summary>

@@ -205,13 +205,13 @@ namespace GALRALIN
                         // version with fewer than three fields, or a non-numeric field, throws,
                         // and the update then fails with that message. With both ReadVersions
                         // attempts failing, ver is null and this also throws.
-                        int _hw = Convert.ToInt32(ver.FWVersion.Split(delim)[1]);
+                        int fwMinor = Convert.ToInt32(ver.FWVersion.Split(delim)[1]);
                         delim = new char[] { '.' };
-                        int _irw = Convert.ToInt32(ver.FWVersion.Split(delim)[2]);
+                        int fwPatch = Convert.ToInt32(ver.FWVersion.Split(delim)[2]);
 
                         // Both fields must pass separately. For example, "x.6.3" qualifies and
                         // "x.7.2" does not, because 2 < 3.
-                        if (_hw >= 6 && _irw >= 3)
+                        if (fwMinor >= 6 && fwPatch >= 3)
                         {
                             // Read version with BLE request (important to read exact BLE state)
                             ver = ReadVersions(true, false);
@@ -227,7 +227,7 @@ namespace GALRALIN
                         // seqUpdate marks devices that update the Bluetooth chip in sequence with
                         // the main firmware. Without it, a BLE device that flashed its main
                         // firmware is later told to repeat the update.
-                        seqUpdate = ((_hw >= 6 && _irw >= 3) ? true : false);
+                        seqUpdate = ((fwMinor >= 6 && fwPatch >= 3) ? true : false);
                     }
                 }
 

@@ -349,32 +349,32 @@ namespace GALRALIN
         {
             string str = null;
             string str2 = null;
-            string text2 = null;
-            string str3 = null;
+            string extension = null;
+            string fileDeviceName = null;
             PelmeRa.HW[] existingDevices = null;
             string b = null;
             PelmeRa.HW[] existingDevices2 = null;
             string current = null;
             str2 = null;
-            text2 = null;
-            str3 = null;
+            extension = null;
+            fileDeviceName = null;
             existingDevices = null;
             b = null;
             existingDevices2 = null;
             current = null;
             bool result = false;
             cfgLoadInProgress = true;
-            bool flag = false;
+            bool keepConfiguration = false;
             str2 = openFileDialog1.FileName;
             // The extension is the text after the last dot. A name with no dot gives the whole
             // file name, which usually matches no device.
-            text2 = str2.Substring(str2.LastIndexOf('.') + 1);
+            extension = str2.Substring(str2.LastIndexOf('.') + 1);
             // Trace5ESP shares the Hcv5Lite file filter.
             if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())           
                 str = configFileFilters[PelmeRa.HW.HCV5Lite];
             else       
                 str = configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];           
-            str3 = "";
+            fileDeviceName = "";
             existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
             // The first device whose filter ends in this extension names the file's device in the
             // message. If several devices share an extension, only the first one is named.
@@ -382,17 +382,17 @@ namespace GALRALIN
             {
                 PelmeRa.HW device = existingDevices[i];
                 b = configFileFilters[device];
-                if (!b.Substring(b.LastIndexOf('.') + 1).Equals(text2))
+                if (!b.Substring(b.LastIndexOf('.') + 1).Equals(extension))
                     continue;            
-                str3 = PelmeRa.HardwareVersion.GetDeviceName(device);
+                fileDeviceName = PelmeRa.HardwareVersion.GetDeviceName(device);
                 break;
             }
-            if(str3 == "")            
+            if(fileDeviceName == "")            
                 return false;            
-            if (!str.Substring(str.LastIndexOf('.') + 1).Equals(text2))
+            if (!str.Substring(str.LastIndexOf('.') + 1).Equals(extension))
             {
                 str2 = "You selected CFG file from other type of device!\r\n\r\n";
-                str2 = str2 + "Now you try to load CFG file for [" + str3 + "] device, but in Advanced Configurator you selected [" + cbDevType.Text + "]\r\n\r\n";
+                str2 = str2 + "Now you try to load CFG file for [" + fileDeviceName + "] device, but in Advanced Configurator you selected [" + cbDevType.Text + "]\r\n\r\n";
                 str2 = str2 + "Change device type in Advanced Configurator?\r\n\r\n";
                 str2 = str2 + "Press:\r\n";
                 if(!PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.Optitemp))
@@ -415,14 +415,14 @@ namespace GALRALIN
                 if (PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.Optitemp))                
                     buttons = MessageBoxButtons.OKCancel;                
                 DialogResult dialogResult = messageBoxHelperCPP.msgBoxShow(this, str2, "Wrong CFG type", buttons, MessageBoxIcon.Exclamation);
-                // No loads the file but keeps the device type. flag then tells resetParamsForESP
-                // to keep that configuration. Cancel loads nothing and returns false.
+                // No loads the file but keeps the device type. keepConfiguration then tells
+                // resetParamsForESP to keep that configuration. Cancel loads nothing and returns false.
                 if (dialogResult != DialogResult.OK && dialogResult != DialogResult.Yes)
                 {
                     if (dialogResult == DialogResult.No)    //IF NO: load file, keep device type
                     {
                         loadCFGFile(false);
-                        flag = true;
+                        keepConfiguration = true;
                         result = true;
                     }
                 }
@@ -434,7 +434,7 @@ namespace GALRALIN
                     {
                         PelmeRa.HW device = existingDevices2[j];
                         current = configFileFilters[device];
-                        if (!current.Substring(current.LastIndexOf('.') + 1).Equals(text2)) //SEARCH FILE EXTENSION STARTING WITH THE LAST INDEX.IF THE FILE EXTENSION IS DIFFERENT THEN CURRENT LOOP ELEMENT, SKIP LOOP ELEMENT
+                        if (!current.Substring(current.LastIndexOf('.') + 1).Equals(extension)) //SEARCH FILE EXTENSION STARTING WITH THE LAST INDEX.IF THE FILE EXTENSION IS DIFFERENT THEN CURRENT LOOP ELEMENT, SKIP LOOP ELEMENT
                             continue;
                         // Selecting the matching device raises cbDevType_SelectedIndexChanged,
                         // which can show its own reset dialog. The file is loaded only when the
@@ -461,7 +461,7 @@ namespace GALRALIN
             checkBox17.Checked = Module1.GALRALIN_isEcoDrivingEnabled();
             checkBox18.Checked = Module1.GALRALIN_isAuthorizedIDsEnabled();
             updateRecordOrder();            
-            resetParamsForESP(flag, false);
+            resetParamsForESP(keepConfiguration, false);
             cfgLoadInProgress = false;
             GC.KeepAlive(this);
             return result;
@@ -476,8 +476,6 @@ namespace GALRALIN
             string str2;
             PelmeRa.HW[] existingDevices = null;
             string current;
-            string str3;
-            Exception ex;
             text2 = "";
             // Builds the combined filter for all devices: a label listing every pattern, then "|",
             // then the patterns joined by "; ". Each filter entry is expected to be
@@ -511,15 +509,13 @@ namespace GALRALIN
                     // and the dialog is not opened.
                     str += configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    ex = ex2;
                     ShowMessageBox(ex.Message, "Error", MessageBoxIcon.Hand);
                     return;
                 }
             }
-            str3 = string.Concat(rm.GetString("ConfigFile"), str, "|", text);
-            openFileDialog1.Filter = str3;
+            openFileDialog1.Filter = string.Concat(rm.GetString("ConfigFile"), str, "|", text);
             openFileDialog1.FileName = "";
             openFileDialog1.Title = rm.GetString("Loadconfigurationfile");
             // Index 1 is the current device's own filter, so its files are listed first.

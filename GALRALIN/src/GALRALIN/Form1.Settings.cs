@@ -33,7 +33,7 @@ namespace GALRALIN
         private string currentProgramsStartPath = Application.StartupPath;
         private int _selIndex = -1;
         private string _selText = "";
-        private object[] preogressBarValue;
+        private object[] progressBarValue;
         private readonly Dictionary<HW, string> configFileFilters = new Dictionary<HW, string>();
         private readonly Dictionary<HW, string> firmwareFileFilters = new Dictionary<HW, string>();
         private readonly Dictionary<HW, string> diffFileFilters = new Dictionary<HW, string>();

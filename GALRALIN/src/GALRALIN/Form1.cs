@@ -16,7 +16,6 @@ namespace GALRALIN
 	{
 		private Boolean ProcessVersion(FMConfiguration.FMVersion ver)
 		{
-			Exception eReference = null;
 			// Detection runs before the sub-version list and features are filled, since both
 			// depend on the detected hardware.
 			PelmeRa.HardwareVersion.Current.Detect(ver.DeviceType, ver.BootloaderVersion);
@@ -37,14 +36,13 @@ namespace GALRALIN
 				}
 				catch (Exception ex)
 				{
-					eReference = ex;
-					if (eReference.Message.Equals("CancelPressed"))
+					if (ex.Message.Equals("CancelPressed"))
 					{
 						port.discardInBuffer();
 						safeClose();
 						return false;
 					}
-					else if (eReference.Message.Equals("The given key was not present in the dictionary."))
+					else if (ex.Message.Equals("The given key was not present in the dictionary."))
 					{
 						port.discardInBuffer();
 						safeClose();
@@ -78,10 +76,7 @@ namespace GALRALIN
 
 		private void DisplaySIMStatus(SIMCard.Status status)
 		{
-			string tag = null;
-
-			tag = "SIM" + status.ToString();
-			this.label_SIMStatus.Text = rm.GetString(tag);
+			this.label_SIMStatus.Text = rm.GetString("SIM" + status.ToString());
 
 			if (status == SIMCard.Status.Ready)
 			{
@@ -419,7 +414,7 @@ namespace GALRALIN
 		private void textBox5_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Only digits and Backspace (char 8) are accepted.
-			if (((!Char.IsDigit(e.KeyChar)) && (e.KeyChar != (char)8)))
+			if (((!Char.IsDigit(e.KeyChar)) && (e.KeyChar != (char)Keys.Back)))
 			{
 				e.Handled = true;
 			}
@@ -427,7 +422,7 @@ namespace GALRALIN
 
 		private void textBox4_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (((!Char.IsDigit(e.KeyChar)) && (e.KeyChar != (char)8)))
+			if (((!Char.IsDigit(e.KeyChar)) && (e.KeyChar != (char)Keys.Back)))
 			{
 				e.Handled = true;
 			}
@@ -452,8 +447,6 @@ namespace GALRALIN
 
 		private void getCFG()
 		{
-			Exception ef = null;
-
 			cfgLoadInProgress = true;
 
 			try
@@ -485,11 +478,10 @@ namespace GALRALIN
 			}
 			catch (Exception ex)
 			{
-				ef = ex;
 				port.discardInBuffer();
 				// Runs the worker with false, so it only sets a false result and reads nothing.
 				this.backgroundWorker2.RunWorkerAsync(false);
-				messageBoxHelperCPP.msgBoxShow(this, ef.Message, "Exception", System.Windows.Forms.MessageBoxButtons.OK,
+				messageBoxHelperCPP.msgBoxShow(this, ex.Message, "Exception", System.Windows.Forms.MessageBoxButtons.OK,
 					System.Windows.Forms.MessageBoxIcon.Error);
 				getCFGok = false;
 				cfgLoadInProgress = false;
@@ -831,29 +823,29 @@ namespace GALRALIN
 		private unsafe Boolean checkIOenabled(ushort ioID)
 		{
 			int i = 0;
-			Boolean exit = false;
+			Boolean found = false;
 
 			var list = new HW[] { HW.FM_EASY, HW.FM_GAMA, HW.FM_EASY_FM1200, HW.FM_EASY_FM1200_GEN };
 			// The four listed models scan 40 entries, all others 80.
-			var max = PelmeRa.HardwareVersion.Current.IsAnyOf(list) ? 40 : 80;
+			var max = PelmeRa.HardwareVersion.Current.IsAnyOf(list) ? 40 : Module1.IO_ENTRIES;
 			while (i < max)
 			{
 				// Each entry is 20 bytes from offset 204 of the profile; bit 0 of its first UInt16
 				// marks it enabled and the UInt16 at entry offset 16 holds its IO ID. With 40
 				// entries the scan reads up to offset 204 + 39*20 + 16 = 1000, with 80 up to 1800.
-				if (((*(UInt16*)((IntPtr)(Module1.profile_for_config) + 204 + i * 20)) & 1) == 1 && (*(UInt16*)((IntPtr)(Module1.profile_for_config) + 204 + i * 20 + 16)) == ioID)
+				if (((*(UInt16*)((IntPtr)(Module1.profile_for_config) + (int)Utils.PROFILE.IO + i * 20)) & 1) == 1 && (*(UInt16*)((IntPtr)(Module1.profile_for_config) + (int)Utils.PROFILE.IO + i * 20 + 16)) == ioID)
 				{
-					exit = true;
+					found = true;
 					break;
 				}
 				i++;
 			}
-			return exit;
+			return found;
 		}
 
 		private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
 		{
-			ConfigHelper conifgHelper = null;
+			ConfigHelper configHelper = null;
 			int sleepTime;
 
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
@@ -870,16 +862,16 @@ namespace GALRALIN
 				{
 					ConfigFile configFile = Module1.getCurrentConfig();
 					FMConfiguration.RawParameterCollection config = configFile.Raw;
-					conifgHelper = new ConfigHelper(port, this);
-					conifgHelper.ProgressChanged += new EventHandler<FMConfiguration.ProgressArgs>(this.SetProgressHandler);
+					configHelper = new ConfigHelper(port, this);
+					configHelper.ProgressChanged += new EventHandler<FMConfiguration.ProgressArgs>(this.SetProgressHandler);
 					// A false return means the configuration is too large; the message is shown,
 					// but e.Result still ends up true below.
-					if (!conifgHelper.WriteConfig(config))
+					if (!configHelper.WriteConfig(config))
 					{
 						ShowMessageBox("The current configuration has too many enabled parameters. Disable some parameters and try again.", "Configuration size exceeded", System.Windows.Forms.MessageBoxIcon.Error);
 					}
 
-					conifgHelper.ProgressChanged -= new EventHandler<FMConfiguration.ProgressArgs>(this.SetProgressHandler);
+					configHelper.ProgressChanged -= new EventHandler<FMConfiguration.ProgressArgs>(this.SetProgressHandler);
 
 					// Only this model gets the extra wait; it runs on the worker thread after the
 					// write, so the progress dialog stays open and switches to marquee.
@@ -980,7 +972,7 @@ namespace GALRALIN
 				else
 				{
 					Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
-					preogressBarValue = new object[1];
+					progressBarValue = new object[1];
 					ConfigHelper ch = new ConfigHelper(port, this);
 					ch.ProgressChanged += new EventHandler<FMConfiguration.ProgressArgs>(this.SetProgressHandler);
 					ConfigFile cfg = new ConfigFile(ch.ReadConfig());

@@ -32,7 +32,7 @@ namespace GALRALIN
 
             InitializeComponent();
             // Built after InitializeComponent, because the controls are still null before it runs.
-            Control[] NotGSMControlsCopy =
+            NotGSMControls = new Control[]
             {
                textBox_NTPServer,
                numericUpDown_RefreshInterval,
@@ -42,7 +42,6 @@ namespace GALRALIN
                cbAlwaysRefreshNTP,
                bEnableIO
             };
-            NotGSMControls = NotGSMControlsCopy;
         }
 
         private void UpdateNTPRefreshVisiblity()
@@ -51,9 +50,9 @@ namespace GALRALIN
             // sending is checked; the item is compared by reference to the resource string.
             bool visible = (comboBox_TimeSync.SelectedItem == rm.GetString("NTP") &&
                 checkBox_EnableTimelessSend.Checked) ? true : false;
-            foreach (Control i in NotGSMControls)
+            foreach (Control control in NotGSMControls)
             {
-                i.Enabled = visible;
+                control.Enabled = visible;
             }
         }
 

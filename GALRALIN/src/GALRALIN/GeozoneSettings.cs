@@ -815,7 +815,7 @@ namespace GALRALIN
 				HW.Vista_111,
 				HW.ELA111,
 				HW.ELA111_Mining
-			}) || HardwareVersion.Current.IsTrace5ESP()) && *(byte*)((IntPtr)Module1.profile_for_config + 1832) == 0)
+			}) || HardwareVersion.Current.IsTrace5ESP()) && *(byte*)((IntPtr)Module1.profile_for_config + (int)Utils.PROFILE.OSTATE_ON) == 0)
 			{
 				this.ignition_warning.Visible = true;
 				this.checkbox_ignition.Enabled = false;

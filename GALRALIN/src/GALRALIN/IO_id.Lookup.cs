@@ -432,8 +432,7 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsExtraEOBD()
         {
-            bool res = extraEOBD();
-            return res;
+            return extraEOBD();
         }
 
 

@@ -157,7 +157,7 @@ namespace GALRALIN
         /// <summary>Profile fields; n is the id within the profile (1000 * profile + n).</summary>
         public static readonly Param[] profileParams = new[]
         {
-            new Param(1, 0, 1), new Param(2, 1, 1), new Param(3, 2, 1), new Param(4, 4, 2),
+            new Param(1, (int)Utils.PROFILE.SLEEP_TYPE, 1), new Param(2, 1, 1), new Param(3, 2, 1), new Param(4, 4, 2),
             new Param(5, (int)Utils.PROFILE.CUST_SLEEP_IGN_SRC, 2), new Param(6, (int)Utils.PROFILE.CUST_SLEEP_IGN_DIN_LOGIC, 2),
             new Param(7, (int)Utils.PROFILE.CUST_SLEEP_IGN_GPS_STOP_SPEED_IN_KPH, 1), new Param(8, (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_VBATT_IN_mV, 2),
             new Param(9, (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_RPM, 2), new Param(10, (int)Utils.PROFILE.CUST_SLEEP_IGN_LESS_CURR_SPEED, 2),

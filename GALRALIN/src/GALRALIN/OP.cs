@@ -25,7 +25,7 @@ namespace GALRALIN
             code = add(new TextBox(), null, 200, 32, 110);
             add(new Button(), "Add", 200, 62, 110, 26).Click += (s, e) => addCode();
             add(new Button(), "Delete", 200, 94, 110, 26).Click += (s, e) => list.Items.Remove(list.SelectedItem);
-            code.KeyPress += (s, e) => e.Handled = !char.IsDigit(e.KeyChar) && e.KeyChar != (char)8;
+            code.KeyPress += (s, e) => e.Handled = !char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
             addOKCancel(save);
         }
 

@@ -116,12 +116,6 @@ namespace GALRALIN {
 			var control_list = new List<Control>();
 			control_list.Add(checkedListBox_output);
 
-			var callSource = new RegSource[] {
-				RegSource.MagneticCard,
-				RegSource.DS1971_EEROM,
-				RegSource.Wireless,
-				RegSource.Wireless_RFID,
-			};
 			var skip = false;
 			// SelectedItem is an object, so == here compares references: items must be the same
 			// string instances held in regFunctions. ContainsKey guards lists that have no dual
