@@ -14,7 +14,7 @@ namespace FMConfiguration
     {
         ParserTextLine lineParser = new ParserTextLine();
         int parsed = 0;
-        public BTVersion Result { get; } = new BTVersion();
+        public BTVersion Result { get; private set; } = new BTVersion();
 
         protected override ParserResult onInputUpdate(List<byte> input)
         {
@@ -76,9 +76,7 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             this.parsed = 0;
-            Result.SDVersion = null;
-            Result.APVersion = null;
-            Result.BLVersion = null;
+            Result = new BTVersion();
         }
     }
 }

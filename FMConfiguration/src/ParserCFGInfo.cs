@@ -13,7 +13,7 @@ namespace FMConfiguration
     {
         ParserTextLine lineParser = new ParserTextLine();
         int parsed = 0;
-        public CFGInfo Result { get; } = new CFGInfo();
+        public CFGInfo Result { get; private set; } = new CFGInfo();
 
         protected override ParserResult onInputUpdate(List<byte> input)
         {
@@ -61,7 +61,7 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             this.parsed = 0;
-            Result.HWVersion = null;
+            Result = new CFGInfo();
         }
     }
 }

@@ -1196,13 +1196,7 @@ namespace PelmeRa
                         setMultLength(Convert.ToByte(words[(int)cCCFindexes.MultLength]), (byte)newRow);
                         setChannel(Convert.ToByte(words[(int)cCCFindexes.Channel]), (byte)newRow);
                     }
-                    catch (FormatException)
-                    {
-                        CustomCanTable.Rows.RemoveAt(newRow);
-                        MessageBox.Show("Bad data inside file", "Bad data", MessageBoxButtons.OK);
-                        break;
-                    }
-                    catch (OverflowException)
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                     {
                         CustomCanTable.Rows.RemoveAt(newRow);
                         MessageBox.Show("Bad data inside file", "Bad data", MessageBoxButtons.OK);
