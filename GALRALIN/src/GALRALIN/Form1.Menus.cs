@@ -24,7 +24,7 @@ namespace GALRALIN
         /// </summary>
         private void cbDevType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            String str = null;
+            String message = null;
             bool keepConfiguration = false;
             // Setting SelectedIndex back to _selIndex in the Cancel branch re-raises this event.
             // This early return stops that from opening the dialog a second time.
@@ -37,28 +37,28 @@ namespace GALRALIN
                 // The Yes/No choice, which keeps the configuration, is offered only when the
                 // target is not Optitemp and the previous selection was not Hcv5Lite. Otherwise
                 // only OK/Cancel is shown, so a reset is forced.
-                bool flag = PelmeRa.HardwareVersion.GetDeviceByName(cbDevType.Text) != PelmeRa.HW.Optitemp && _selText != rm.GetString("Hcv5Lite");
-                str = "The current configuration might not be fully compatible with the selected device type.\r\nWe recommend using a new configuration for this device type.\r\n\r\nWould you like to make a new configuration?\r\n\r\nPress:\r\n";
-                if (flag)
+                bool offerYesNo = PelmeRa.HardwareVersion.GetDeviceByName(cbDevType.Text) != PelmeRa.HW.Optitemp && _selText != rm.GetString("Hcv5Lite");
+                message = "The current configuration might not be fully compatible with the selected device type.\r\nWe recommend using a new configuration for this device type.\r\n\r\nWould you like to make a new configuration?\r\n\r\nPress:\r\n";
+                if (offerYesNo)
                 {
-                    str = str + "- [Yes] New configuration will be loaded and device type WILL be changed\r\n";
-                    str = str + "- [No] Existing configuration will be left and device type WILL be changed\r\n";
+                    message = message + "- [Yes] New configuration will be loaded and device type WILL be changed\r\n";
+                    message = message + "- [No] Existing configuration will be left and device type WILL be changed\r\n";
                 }
                 else
-                    str = str + "- [OK] New configuration will be loaded and device type WILL be changed\r\n";
-                str = str + "- [Cancel] This window is closed and device type is not changed\r\n\r\n";
-                if (flag)
-                    str = str + "NOTE: If [Yes] or [No] chosen data loss may occur!";
+                    message = message + "- [OK] New configuration will be loaded and device type WILL be changed\r\n";
+                message = message + "- [Cancel] This window is closed and device type is not changed\r\n\r\n";
+                if (offerYesNo)
+                    message = message + "NOTE: If [Yes] or [No] chosen data loss may occur!";
                 else
-                    str = str + "NOTE: If [OK] chosen data loss may occur!";
+                    message = message + "NOTE: If [OK] chosen data loss may occur!";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                if (flag)
+                if (offerYesNo)
                     buttons = MessageBoxButtons.YesNoCancel;
                 else
                     buttons = MessageBoxButtons.OKCancel;
                 // Only OK, Yes, No and Cancel can come back from the two button sets used here.
                 // The Abort, Retry and Ignore cases do nothing.
-                DialogResult dialogResult = messageBoxHelperCPP.msgBoxShow(this, str, rm.GetString("Warning"), buttons, MessageBoxIcon.Exclamation);
+                DialogResult dialogResult = messageBoxHelperCPP.msgBoxShow(this, message, rm.GetString("Warning"), buttons, MessageBoxIcon.Exclamation);
                 switch (dialogResult)
                 {
                     case DialogResult.OK:
@@ -187,7 +187,6 @@ namespace GALRALIN
 
         private void cbCOMport_KeyDown(object sender, KeyEventArgs e)
         {
-            bool flag = true;
             // Ctrl+Alt+D is only swallowed here. Ctrl+Alt+L reveals button19, and Ctrl+Alt+V
             // toggles the firmware and configuration compatibility check.
             if (e.Alt && e.Control && Enum.Format(typeof(Keys), e.KeyCode, "G") == "D")
@@ -203,15 +202,10 @@ namespace GALRALIN
                 checkForFWCFGcompatibility = !checkForFWCFGcompatibility;
                 // While the check is off, bConnect turns green. UseVisualStyleBackColor must be
                 // false for that colour to show.
-                bConnect.BackColor = checkForFWCFGcompatibility == flag ? SystemColors.Control : Color.Green;
+                bConnect.BackColor = checkForFWCFGcompatibility ? SystemColors.Control : Color.Green;
                 bConnect.UseVisualStyleBackColor = checkForFWCFGcompatibility;
-                string parText = checkForFWCFGcompatibility == flag ? "ON" : "OFF";
-                messageBoxHelperCPP.msgBoxShow(this, string.Concat(new string[]
-                {
-                        "FW and CFG compatibility check ",
-                        parText,
-                        "!!!"
-                }), rm.GetString("Info"), MessageBoxButtons.OK, MessageBoxIcon.None);
+                string parText = checkForFWCFGcompatibility ? "ON" : "OFF";
+                messageBoxHelperCPP.msgBoxShow(this, "FW and CFG compatibility check " + parText + "!!!", rm.GetString("Info"), MessageBoxButtons.OK, MessageBoxIcon.None);
             }
         }
 
@@ -223,9 +217,8 @@ namespace GALRALIN
 
         private void button19_Click(object sender, EventArgs e)
         {
-            pLockForm pLockForm = null;
             // The current UI culture name is passed so the lock dialog opens in the same language.
-            pLockForm = new pLockForm(port, Thread.CurrentThread.CurrentUICulture.Name, textBox8.Text);
+            pLockForm pLockForm = new pLockForm(port, Thread.CurrentThread.CurrentUICulture.Name, textBox8.Text);
             pLockForm.ShowDialog(this);
         }
 
@@ -247,17 +240,15 @@ namespace GALRALIN
 
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = true;
-            StreamWriter streamWriter = null;
             if (System.Windows.Forms.DialogResult.Yes == messageBoxHelperCPP.msgBoxShow(this, rm.GetString("Programwillberestarting.Doyouwanttocontinue"), rm.GetString("Info"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
             {
                 // app.settings is written as two lines: the language code, then sim_check or
                 // no_sim_check. Both lines are always written, so switching language keeps the SIM
                 // check setting. The file is overwritten on each switch.
-                streamWriter = new StreamWriter(string.Concat(currentProgramsStartPath, "\\app.settings"));
+                StreamWriter streamWriter = new StreamWriter(string.Concat(currentProgramsStartPath, "\\app.settings"));
                 streamWriter.WriteLine("en");
                 string value;
-                if (checkBox_SIMstatusCheck.Checked == flag)                
+                if (checkBox_SIMstatusCheck.Checked)                
                     value = "sim_check";                
                 else                
                     value = "no_sim_check";
@@ -270,14 +261,12 @@ namespace GALRALIN
 
         private void rusianToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = true;
-            StreamWriter streamWriter = null;
             if (System.Windows.Forms.DialogResult.Yes == messageBoxHelperCPP.msgBoxShow(this, rm.GetString("Programwillberestarting.Doyouwanttocontinue"), rm.GetString("Info"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
             {
-                streamWriter = new StreamWriter(string.Concat(currentProgramsStartPath, "\\app.settings"));
+                StreamWriter streamWriter = new StreamWriter(string.Concat(currentProgramsStartPath, "\\app.settings"));
                 streamWriter.WriteLine("ru");
                 string value;
-                if (checkBox_SIMstatusCheck.Checked == flag)               
+                if (checkBox_SIMstatusCheck.Checked)               
                     value = "sim_check";               
                 else               
                     value = "no_sim_check";
@@ -334,9 +323,8 @@ namespace GALRALIN
         /// </summary>
         private void processFeatures(string hwRev)
         {
-            string subVer = null;
             PelmeRa.HardwareVersion.Current.DetectFeatures(hwRev);
-            subVer = PelmeRa.HardwareVersion.Current.DeviceSubVersion;
+            string subVer = PelmeRa.HardwareVersion.Current.DeviceSubVersion;
             //if sub version is empty set index 0 otherwise find it in list of subversions
             if (string.IsNullOrEmpty(subVer))            
                 comboBox_SubVersions.SelectedIndex = 0;            
@@ -347,74 +335,60 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         private bool loadCFGprocess()
         {
-            string str = null;
-            string str2 = null;
-            string extension = null;
-            string fileDeviceName = null;
-            PelmeRa.HW[] existingDevices = null;
-            string b = null;
-            PelmeRa.HW[] existingDevices2 = null;
-            string current = null;
-            str2 = null;
-            extension = null;
-            fileDeviceName = null;
-            existingDevices = null;
-            b = null;
-            existingDevices2 = null;
-            current = null;
+            string currentFilter = null;
             bool result = false;
             cfgLoadInProgress = true;
             bool keepConfiguration = false;
-            str2 = openFileDialog1.FileName;
+            string fileName = openFileDialog1.FileName;
             // The extension is the text after the last dot. A name with no dot gives the whole
             // file name, which usually matches no device.
-            extension = str2.Substring(str2.LastIndexOf('.') + 1);
+            string extension = fileName.Substring(fileName.LastIndexOf('.') + 1);
             // Trace5ESP shares the Hcv5Lite file filter.
             if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())           
-                str = configFileFilters[PelmeRa.HW.HCV5Lite];
+                currentFilter = configFileFilters[PelmeRa.HW.HCV5Lite];
             else       
-                str = configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];           
-            fileDeviceName = "";
-            existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
+                currentFilter = configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];           
+            string fileDeviceName = "";
+            PelmeRa.HW[] existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
             // The first device whose filter ends in this extension names the file's device in the
             // message. If several devices share an extension, only the first one is named.
             for (int i = 0; i < existingDevices.Length; i++)
             {
                 PelmeRa.HW device = existingDevices[i];
-                b = configFileFilters[device];
-                if (!b.Substring(b.LastIndexOf('.') + 1).Equals(extension))
+                string filter = configFileFilters[device];
+                if (!filter.Substring(filter.LastIndexOf('.') + 1).Equals(extension))
                     continue;            
                 fileDeviceName = PelmeRa.HardwareVersion.GetDeviceName(device);
                 break;
             }
             if(fileDeviceName == "")            
                 return false;            
-            if (!str.Substring(str.LastIndexOf('.') + 1).Equals(extension))
+            if (!currentFilter.Substring(currentFilter.LastIndexOf('.') + 1).Equals(extension))
             {
-                str2 = "You selected CFG file from other type of device!\r\n\r\n";
-                str2 = str2 + "Now you try to load CFG file for [" + fileDeviceName + "] device, but in Advanced Configurator you selected [" + cbDevType.Text + "]\r\n\r\n";
-                str2 = str2 + "Change device type in Advanced Configurator?\r\n\r\n";
-                str2 = str2 + "Press:\r\n";
+                string message = "You selected CFG file from other type of device!\r\n\r\n";
+                message = message + "Now you try to load CFG file for [" + fileDeviceName + "] device, but in Advanced Configurator you selected [" + cbDevType.Text + "]\r\n\r\n";
+                message = message + "Change device type in Advanced Configurator?\r\n\r\n";
+                message = message + "Press:\r\n";
                 if(!PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.Optitemp))
                 {
-                    str2 = str2 + "- [Yes] CFG file will be loaded and device type WILL be changed\r\n";
-                    str2 = str2 + "- [No] CFG file will be loaded, but device type WILL NOT be changed\r\n";
+                    message = message + "- [Yes] CFG file will be loaded and device type WILL be changed\r\n";
+                    message = message + "- [No] CFG file will be loaded, but device type WILL NOT be changed\r\n";
                 }
                 else                
-                    str2 = str2 + "- [OK] New configuration will be loaded and device type WILL be changed\r\n";
+                    message = message + "- [OK] New configuration will be loaded and device type WILL be changed\r\n";
                 
-                str2 = str2 + "- [Cancel] Don't load file and don't change device type\r\n\r\n";                
+                message = message + "- [Cancel] Don't load file and don't change device type\r\n\r\n";                
                 if (!PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.Optitemp))
                 {
-                    str2 = str2 + "NOTE: If [Yes] or [No] chosen data loss may occur!";
+                    message = message + "NOTE: If [Yes] or [No] chosen data loss may occur!";
                 }
                 else                
-                    str2 = str2 + "NOTE: If [OK] chosen data loss may occur!";
+                    message = message + "NOTE: If [OK] chosen data loss may occur!";
                 
                 MessageBoxButtons buttons = MessageBoxButtons.YesNoCancel;
                 if (PelmeRa.HardwareVersion.Current.IsAnyOf(PelmeRa.HW.Optitemp))                
                     buttons = MessageBoxButtons.OKCancel;                
-                DialogResult dialogResult = messageBoxHelperCPP.msgBoxShow(this, str2, "Wrong CFG type", buttons, MessageBoxIcon.Exclamation);
+                DialogResult dialogResult = messageBoxHelperCPP.msgBoxShow(this, message, "Wrong CFG type", buttons, MessageBoxIcon.Exclamation);
                 // No loads the file but keeps the device type. keepConfiguration then tells
                 // resetParamsForESP to keep that configuration. Cancel loads nothing and returns false.
                 if (dialogResult != DialogResult.OK && dialogResult != DialogResult.Yes)
@@ -428,13 +402,13 @@ namespace GALRALIN
                 }
                 else //IF OK OR YES: change device type
                 {
-                    existingDevices2 = PelmeRa.HardwareVersion.GetExistingDevices();
+                    existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
 
-                    for (int j = 0; j < existingDevices2.Length; j++)
+                    for (int j = 0; j < existingDevices.Length; j++)
                     {
-                        PelmeRa.HW device = existingDevices2[j];
-                        current = configFileFilters[device];
-                        if (!current.Substring(current.LastIndexOf('.') + 1).Equals(extension)) //SEARCH FILE EXTENSION STARTING WITH THE LAST INDEX.IF THE FILE EXTENSION IS DIFFERENT THEN CURRENT LOOP ELEMENT, SKIP LOOP ELEMENT
+                        PelmeRa.HW device = existingDevices[j];
+                        string filter = configFileFilters[device];
+                        if (!filter.Substring(filter.LastIndexOf('.') + 1).Equals(extension)) //SEARCH FILE EXTENSION STARTING WITH THE LAST INDEX.IF THE FILE EXTENSION IS DIFFERENT THEN CURRENT LOOP ELEMENT, SKIP LOOP ELEMENT
                             continue;
                         // Selecting the matching device raises cbDevType_SelectedIndexChanged,
                         // which can show its own reset dialog. The file is loaded only when the
@@ -469,45 +443,38 @@ namespace GALRALIN
 
         private void openCFG_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string text;
-            string text2 = null;
-            text = null;
-            string str;
-            string str2;
-            PelmeRa.HW[] existingDevices = null;
-            string current;
-            text2 = "";
+            string allPatterns = "";
             // Builds the combined filter for all devices: a label listing every pattern, then "|",
             // then the patterns joined by "; ". Each filter entry is expected to be
             // "description|pattern", and only the part after the last "|" is used.
-            text = "FM Configuration file (";
-            existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
+            string allFilesFilter = "FM Configuration file (";
+            PelmeRa.HW[] existingDevices = PelmeRa.HardwareVersion.GetExistingDevices();
             for (int j = 0; j < existingDevices.Length; j++)
             {
                 PelmeRa.HW device = existingDevices[j];
-                current = configFileFilters[device];
-                str2 = current.Substring(current.LastIndexOf('|') + 1);
-                text2 = text2 + str2;
-                text2 += "; ";
-                text = text + str2;
-                text += ", ";
+                string filter = configFileFilters[device];
+                string pattern = filter.Substring(filter.LastIndexOf('|') + 1);
+                allPatterns = allPatterns + pattern;
+                allPatterns += "; ";
+                allFilesFilter = allFilesFilter + pattern;
+                allFilesFilter += ", ";
             }
             // This trims the trailing separator. It assumes at least one device exists, because
             // LastIndexOf returns -1 on an empty list and Substring throws.
-            text2 = text2.Substring(0, text2.LastIndexOf(';'));
-            text = text.Substring(0, text.LastIndexOf(','));
-            text += ") | ";
-            text += text2;
-            str = "FM ";
+            allPatterns = allPatterns.Substring(0, allPatterns.LastIndexOf(';'));
+            allFilesFilter = allFilesFilter.Substring(0, allFilesFilter.LastIndexOf(','));
+            allFilesFilter += ") | ";
+            allFilesFilter += allPatterns;
+            string deviceFilter = "FM ";
             if (PelmeRa.HardwareVersion.Current.IsTrace5ESP())            
-                str += configFileFilters[PelmeRa.HW.HCV5Lite];
+                deviceFilter += configFileFilters[PelmeRa.HW.HCV5Lite];
             else
             {
                 try
                 {
                     // Throws if the current device type has no filter entry. The error is shown
                     // and the dialog is not opened.
-                    str += configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];
+                    deviceFilter += configFileFilters[PelmeRa.HardwareVersion.Current.DeviceType];
                 }
                 catch (Exception ex)
                 {
@@ -515,7 +482,7 @@ namespace GALRALIN
                     return;
                 }
             }
-            openFileDialog1.Filter = string.Concat(rm.GetString("ConfigFile"), str, "|", text);
+            openFileDialog1.Filter = string.Concat(rm.GetString("ConfigFile"), deviceFilter, "|", allFilesFilter);
             openFileDialog1.FileName = "";
             openFileDialog1.Title = rm.GetString("Loadconfigurationfile");
             // Index 1 is the current device's own filter, so its files are listed first.
@@ -527,24 +494,18 @@ namespace GALRALIN
 
         private void genSMS_toolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string text = null;
-            ConfigAppLayer configAppLayer = null;
-            string text2;
-            FileIO fileIO = null;
-            configAppLayer = null;
-            text2 = null;
             // The differential profile, meaning only the changes from the reference, is written
             // through FileIO into a temp file. DiffToSMS.exe reads that file and a parameter list
             // chosen by device type.
-            text = Path.GetTempFileName();
+            string tempFile = Path.GetTempFileName();
             try
             {
-                fileIO = new FileIO(text);
-                configAppLayer = new ConfigAppLayer();
+                FileIO fileIO = new FileIO(tempFile);
+                ConfigAppLayer configAppLayer = new ConfigAppLayer();
                 configAppLayer.dataLink = fileIO;
                 configAppLayer.SetConfig(Module1.PROFILE_make_differential().Raw);
-                text2 = string.Format(" -d -f \"{0}\" -l \"{1}\"", text, PelmeRa.HardwareVersion.Current.DeviceType == PelmeRa.HW.Trace5ESP ? "CFGList2.cfglst" : "CFGList1.cfglst");
-                Process.Start("DiffToSMS.exe", text2);
+                string arguments = string.Format(" -d -f \"{0}\" -l \"{1}\"", tempFile, PelmeRa.HardwareVersion.Current.DeviceType == PelmeRa.HW.Trace5ESP ? "CFGList2.cfglst" : "CFGList1.cfglst");
+                Process.Start("DiffToSMS.exe", arguments);
             }
             catch (Exception)
             {
@@ -552,7 +513,7 @@ namespace GALRALIN
                 // is left for DiffToSMS to read.
                 try
                 {
-                    File.Delete(text);
+                    File.Delete(tempFile);
                 }
                 catch (Exception)
                 {
