@@ -82,24 +82,19 @@ namespace GALRALIN
 			{
 				toolTip.SetToolTip(this.label_SIMStatus, "");
 				simStatusClickable = false;
-				Color color = Color.LightGreen;
-				this.label_SIMStatus.BackColor = color;
+				this.label_SIMStatus.BackColor = Color.LightGreen;
 			}
 			else
 			{
-				Color color = Color.Salmon;
-				this.label_SIMStatus.BackColor = color;
+				this.label_SIMStatus.BackColor = Color.Salmon;
 			}
 		}
 
 		private void UpdateSIMStatus()
 		{
-			string imei = null;
-
-			imei = null;
 			port.discardInBuffer(); // in case we have some data in buffer
 
-			imei = "";
+			string imei = "";
 			try
 			{
 				this.fmDevice.Comm = port;
@@ -154,41 +149,30 @@ namespace GALRALIN
 
 		private void processPlockInfo()
 		{
-			String[] locks;
-			String lockArrayString;
-			Dictionary<String, String> dict;
 			char[] delimiters = new char[] { ',' };
-			locks = null;
-			ParserTextLine parser = null;
-			byte[] list;
 
-			lockArrayString = "";
-			list = null;
-			dict = null;
 			ipLock = false;
 			portLock = false;
 			apnLock = false;
 
-			locks = null;
 			port.discardInBuffer();
-			parser = new ParserTextLine();
+			ParserTextLine parser = new ParserTextLine();
 
-			lockArrayString = "";
 			try
 			{
 				// Fields are unlocked first so locks from an earlier device never stay in effect;
 				// if the read fails they stay unlocked.
 				this.unlockLockedFields();
 				// The command ends with CR LF (13, 10); the answer is waited for up to 2000 ms.
-				list = port.executeCommand("?plockinfo" + (char)13 + (char)10, parser, 2000);
-				dict = kvParser.parse(Encoding.ASCII.GetString(list));
-				if (dict.TryGetValue("plockinfo", out lockArrayString))
+				byte[] list = port.executeCommand("?plockinfo" + (char)13 + (char)10, parser, 2000);
+				Dictionary<String, String> dict = kvParser.parse(Encoding.ASCII.GetString(list));
+				if (dict.TryGetValue("plockinfo", out String lockArrayString))
 				{
 					// Only a five-character value such as "1,0,1" is accepted: three flags
 					// separated by commas, in the order IP, port, APN.
 					if (lockArrayString.Length == 5)
 					{
-						locks = lockArrayString.Split(delimiters);
+						String[] locks = lockArrayString.Split(delimiters);
 						if (locks[0].Equals("1"))
 						{
 							this.textBox6.Enabled = false;
@@ -253,8 +237,6 @@ namespace GALRALIN
 
 		private void CardLockCompleted()
 		{
-			byte enableMask;
-
 			Boolean locked = this.simCard.Locked;
 
 			if (locked)
@@ -264,16 +246,7 @@ namespace GALRALIN
 
 			// A locked card leaves the lock check box ticked and disabled; an unlocked card lets
 			// the user tick it.
-			if (!locked)
-			{
-				enableMask = (Byte)0x01;
-			}
-			else
-			{
-				enableMask = (Byte)0x00;
-			}
-
-			this.checkBox_SIMLock.Enabled = (enableMask != 0);
+			this.checkBox_SIMLock.Enabled = !locked;
 			ConnectCompleted();
 		}
 
@@ -326,8 +299,7 @@ namespace GALRALIN
 			}
 			else
 			{
-				Color color = Color.Red;
-				UpdateStatus(color, rm.GetString("SendingNotStarted"));
+				UpdateStatus(Color.Red, rm.GetString("SendingNotStarted"));
 				messageBoxHelperCPP.msgBoxShow(this, rm.GetString("SendingNotStarted"), rm.GetString("Warning"),
 					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None);
 			}
@@ -346,7 +318,7 @@ namespace GALRALIN
 					// Minor and patch parts are joined and compared as text, for example "03.11"
 					// gives "0311", which is below "0312". The parts need the same width for this
 					// order to hold.
-					if (String.Join("", new String[] { FW_version_subVersions[1], FW_version_subVersions[2] }).CompareTo("0312") < 0)
+					if ((FW_version_subVersions[1] + FW_version_subVersions[2]).CompareTo("0312") < 0)
 					{
 						messageBoxHelperCPP.msgBoxShow(this, "WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.", "WARNING",
 							MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -368,7 +340,7 @@ namespace GALRALIN
 				if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					LockGUIForConfig();
-					if (true != backgroundWorker3.IsBusy)
+					if (!backgroundWorker3.IsBusy)
 					{
 						// The stream is opened and closed at once; only the chosen file name is
 						// used afterwards.
@@ -393,8 +365,7 @@ namespace GALRALIN
 
 		private void button9_Click(object sender, EventArgs e)
 		{
-			Form2 form2 = null;
-			form2 = new Form2(Thread.CurrentThread.CurrentUICulture.Name, this.SMSstorageConfigurable);
+			Form2 form2 = new Form2(Thread.CurrentThread.CurrentUICulture.Name, this.SMSstorageConfigurable);
 			form2.ShowDialog(this);
 
 
@@ -404,9 +375,8 @@ namespace GALRALIN
 
 		private void button10_Click(object sender, EventArgs e)
 		{
-			OP op = null;
 			Module1.profile_to_configure = 1;
-			op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
+			OP op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
 			op.ShowDialog(this);
 			this.updateProfileSwitchingWarning();
 		}
@@ -518,11 +488,9 @@ namespace GALRALIN
 
 		private unsafe Boolean EngineOptionChanged(Object item, ComboBox sleepBox, Button customIgnition, profile* p, int profileNr)
 		{
-			Boolean ret = false;
-
 			// True for the ignition-based engine options; the items are compared by reference
 			// against the resource strings.
-			ret = (item == rm.GetString("CustomIgnitionItem") ||
+			Boolean ret = (item == rm.GetString("CustomIgnitionItem") ||
 				item == rm.GetString("Ignition(DIN4)") ||
 				item == rm.GetString("PowerVoltage") ||
 				item == rm.GetString("AutoIgnitionItem"));
@@ -568,14 +536,9 @@ namespace GALRALIN
 
 		private void button13_Click(object sender, EventArgs e)
 		{
-			IO_evt form;
-			String currentCOMport = null;
-
-			form = null;
-
 			Module1.profile_to_configure = 1;
 
-			currentCOMport = "";
+			string currentCOMport = "";
 			if ((port != null) && (port.isOpen))
 			{
 				currentCOMport = cbCOMport.Text;
@@ -584,7 +547,7 @@ namespace GALRALIN
 				port.close();
 			}
 
-			form = new IO_evt(this.language, currentCOMport, GodModeActivated);
+			IO_evt form = new IO_evt(this.language, currentCOMport, GodModeActivated);
 			form.thailandMCRmode = this.thailandMCRmode;
 			form.IdSizeChanging += new EventHandler<CancelEventArgs>(this.OnIdSizeChanging);
 			form.setDiffFileFiltersCCC = diffFileFilters;
@@ -640,30 +603,24 @@ namespace GALRALIN
 
 		private void button37_Click(object sender, EventArgs e)
 		{
-			OP op = null;
 			Module1.profile_to_configure = 2;
-			op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
+			OP op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
 			op.ShowDialog(this);
 			this.updateProfileSwitchingWarning();
 		}
 
 		private void button39_Click(object sender, EventArgs e)
 		{
-			IO_evt form;
-			string currentCOMport = null;
-
-			form = null;
-
 			Module1.profile_to_configure = 2;
 
-			currentCOMport = "";
+			string currentCOMport = "";
 			if ((port != null) && (port.isOpen))
 			{
 				currentCOMport = cbCOMport.Text;
 				port.close();
 			}
 
-			form = new IO_evt(this.language, currentCOMport, GodModeActivated);
+			IO_evt form = new IO_evt(this.language, currentCOMport, GodModeActivated);
 			form.thailandMCRmode = this.thailandMCRmode;
 			form.setDiffFileFiltersCCC = diffFileFilters;
 			form.ShowDialog(this);
@@ -689,29 +646,23 @@ namespace GALRALIN
 
 		private void button31_Click(object sender, EventArgs e)
 		{
-			OP op = null;
 			Module1.profile_to_configure = 3;
-			op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
+			OP op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
 			op.ShowDialog(this);
 			this.updateProfileSwitchingWarning();
 		}
 
 		private void button33_Click(object sender, EventArgs e)
 		{
-			IO_evt form;
-			string currentCOMport = null;
-
-			form = null;
-
 			Module1.profile_to_configure = 3;
-			currentCOMport = "";
+			string currentCOMport = "";
 			if ((port != null) && (port.isOpen))
 			{
 				currentCOMport = cbCOMport.Text;
 				port.close();
 			}
 
-			form = new IO_evt(Thread.CurrentThread.CurrentUICulture.Name, currentCOMport, GodModeActivated);
+			IO_evt form = new IO_evt(Thread.CurrentThread.CurrentUICulture.Name, currentCOMport, GodModeActivated);
 			form.thailandMCRmode = this.thailandMCRmode;
 			form.setDiffFileFiltersCCC = diffFileFilters;
 			form.ShowDialog(this);
@@ -736,29 +687,23 @@ namespace GALRALIN
 
 		private void button25_Click(object sender, EventArgs e)
 		{
-			OP op = null;
 			Module1.profile_to_configure = 4;
-			op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
+			OP op = new OP(Thread.CurrentThread.CurrentUICulture.Name);
 			op.ShowDialog(this);
 			this.updateProfileSwitchingWarning();
 		}
 
 		private void button27_Click(object sender, EventArgs e)
 		{
-			IO_evt form;
-			string currentCOMport = null;
-
-			form = null;
-
 			Module1.profile_to_configure = 4;
-			currentCOMport = "";
+			string currentCOMport = "";
 			if ((port != null) && (port.isOpen))
 			{
 				currentCOMport = cbCOMport.Text;
 				port.close();
 			}
 
-			form = new IO_evt(Thread.CurrentThread.CurrentUICulture.Name, currentCOMport, GodModeActivated);
+			IO_evt form = new IO_evt(Thread.CurrentThread.CurrentUICulture.Name, currentCOMport, GodModeActivated);
 			form.thailandMCRmode = this.thailandMCRmode;
 			form.setDiffFileFiltersCCC = diffFileFilters;
 			form.ShowDialog(this);
@@ -778,8 +723,7 @@ namespace GALRALIN
 
 		private void button17_Click(object sender, EventArgs e)
 		{
-			Diagnostika diagnostics = null;
-			diagnostics = new Diagnostika(Thread.CurrentThread.CurrentUICulture.Name);
+			Diagnostika diagnostics = new Diagnostika(Thread.CurrentThread.CurrentUICulture.Name);
 			diagnostics.ShowDialog(this);
 		}
 
@@ -797,22 +741,17 @@ namespace GALRALIN
 
 		public string askPassword()
 		{
-			psw_check psw;
 			string retval;
-			StringDelegate dlgt = null;
-
-			psw = null;
 
 			// Called from worker threads; the dialog is marshalled to the UI thread through
 			// Invoke.
 			if (this.InvokeRequired)
 			{
-				dlgt = this.askPassword;
-				retval = (String)this.Invoke(dlgt);
+				retval = (String)this.Invoke(new StringDelegate(this.askPassword));
 			}
 			else
 			{
-				psw = new psw_check(Thread.CurrentThread.CurrentUICulture.Name);
+				psw_check psw = new psw_check(Thread.CurrentThread.CurrentUICulture.Name);
 				psw.ShowDialog();
 				retval = psw.maskedTextBox1.Text;
 			}
@@ -882,7 +821,7 @@ namespace GALRALIN
 						sleepTime = 2000;
 						// Either IO ID being enabled adds 10 s to the wait, giving 12000 ms
 						// instead of 2000 ms.
-						if (checkIOenabled(151) || checkIOenabled(651))
+						if (checkIOenabled((ushort)autoIOfill.eIOlist.Geofencing) || checkIOenabled((ushort)autoIOfill.eIOlist.GeozoneGroup))
 						{
 							sleepTime += 10000;
 						}
@@ -929,32 +868,23 @@ namespace GALRALIN
 			// result only reports the error.
 			if (e.Error != null)
 			{
-				Color c = Color.Red;
-				{
-					UpdateStatus(c, rm.GetString("ConfigurationSendingError"));
-					messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
-						System.Windows.Forms.MessageBoxButtons.OK,
-						System.Windows.Forms.MessageBoxIcon.Error);
-					safeClose();
-					this.bConnect.Text = rm.GetString("Connect");
-				}
+				UpdateStatus(Color.Red, rm.GetString("ConfigurationSendingError"));
+				messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
+					System.Windows.Forms.MessageBoxButtons.OK,
+					System.Windows.Forms.MessageBoxIcon.Error);
+				safeClose();
+				this.bConnect.Text = rm.GetString("Connect");
 			}
 			else if ((e.Result == null) || ((bool)e.Result == false))
 			{
-				Color c = Color.Red;
-				{
-					UpdateStatus(c, rm.GetString("ConfigurationSendingError"));
-					messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
-						System.Windows.Forms.MessageBoxButtons.OK,
-						System.Windows.Forms.MessageBoxIcon.Error);
-				}
+				UpdateStatus(Color.Red, rm.GetString("ConfigurationSendingError"));
+				messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"),
+					System.Windows.Forms.MessageBoxButtons.OK,
+					System.Windows.Forms.MessageBoxIcon.Error);
 			}
 			else
 			{
-				Color c = Color.Green;
-				{
-					UpdateStatus(c, rm.GetString("ConfigurationSentSuccessfully"));
-				}
+				UpdateStatus(Color.Green, rm.GetString("ConfigurationSentSuccessfully"));
 			}
 		}
 
@@ -1043,8 +973,7 @@ namespace GALRALIN
 
 		private void UpdateStatus(string text)
 		{
-			Color c = Control.DefaultBackColor;
-			UpdateStatus(c, text);
+			UpdateStatus(Control.DefaultBackColor, text);
 		}
 
 		#endregion
