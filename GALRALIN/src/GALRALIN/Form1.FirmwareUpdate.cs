@@ -149,7 +149,7 @@ namespace GALRALIN
             }
             else
             {
-                bool workAround = false;
+                bool releasePackFound = false;
                 try
                 {
                     // This tries the embedded "ReleasePack.fwp" package first. An empty ext falls
@@ -158,18 +158,17 @@ namespace GALRALIN
                     s = System.Reflection.Assembly.GetExecutingAssembly().
                                 GetManifestResourceStream("ReleasePack.fwp");
                     ext = ".fwp";
-                    workAround = (s != null);
+                    releasePackFound = (s != null);
                 }
                 catch (System.Exception)
                 {
-                    workAround = false;
+                    releasePackFound = false;
                 }
-                if (!workAround)
+                if (!releasePackFound)
                 {
                     ext = "";
                     s = System.Reflection.Assembly.GetExecutingAssembly().
                                 GetManifestResourceStream(firmwareNames[HardwareVersion.Current.DeviceType]);
-                    workAround = true;
                 }
             }
 
@@ -206,7 +205,6 @@ namespace GALRALIN
                         // and the update then fails with that message. With both ReadVersions
                         // attempts failing, ver is null and this also throws.
                         int fwMinor = Convert.ToInt32(ver.FWVersion.Split(delim)[1]);
-                        delim = new char[] { '.' };
                         int fwPatch = Convert.ToInt32(ver.FWVersion.Split(delim)[2]);
 
                         // Both fields must pass separately. For example, "x.6.3" qualifies and
@@ -227,7 +225,7 @@ namespace GALRALIN
                         // seqUpdate marks devices that update the Bluetooth chip in sequence with
                         // the main firmware. Without it, a BLE device that flashed its main
                         // firmware is later told to repeat the update.
-                        seqUpdate = ((fwMinor >= 6 && fwPatch >= 3) ? true : false);
+                        seqUpdate = (fwMinor >= 6 && fwPatch >= 3);
                     }
                 }
 
@@ -603,7 +601,6 @@ namespace GALRALIN
         string ReadBaseVersions()
         {
             string ver = null;
-            ver = null;
             try
             {
                 ver = fmDevice.GetBaseVersion();
@@ -611,13 +608,12 @@ namespace GALRALIN
             catch (Exception)
             {
             }
-            return (ver != null) ? ver : null;
+            return ver;
         }
 
         FMConfiguration.CFGInfo ReadCFGInfo()
         {
             FMConfiguration.CFGInfo ver = null;
-            ver = null;
             try
             {
                 ver = fmDevice.GetCFGInfo();
@@ -625,7 +621,7 @@ namespace GALRALIN
             catch (Exception)
             {
             }
-            return (ver != null) ? ver : null;
+            return ver;
         }
 
         /// <summary>
@@ -637,15 +633,12 @@ namespace GALRALIN
             UnlockGUIAfterConfig();
             if (e.Error != null) {
                 ShowMessageBox(e.Error.Message, rm.GetString("Fwwriteerror"), MessageBoxIcon.Error);
-                Color color = System.Drawing.Color.Red;
-                UpdateStatus(color, rm.GetString("FirmwareUpdateError"));
+                UpdateStatus(Color.Red, rm.GetString("FirmwareUpdateError"));
             } else if (e.Result != null) {
                 ShowMessageBox(e.Result.ToString(), rm.GetString("Fwwriteerror"), MessageBoxIcon.Error);
-                Color color = System.Drawing.Color.Red;
-                UpdateStatus(color, rm.GetString("FirmwareUpdateError"));
+                UpdateStatus(Color.Red, rm.GetString("FirmwareUpdateError"));
             } else {
-                Color color = System.Drawing.Color.Green;
-                UpdateStatus(color, rm.GetString("FirmwareUpdatedSuccessfully"));
+                UpdateStatus(Color.Green, rm.GetString("FirmwareUpdatedSuccessfully"));
             }
             safeClose();
             bConnect.Text = rm.GetString("Connect");
