@@ -129,7 +129,7 @@ namespace PelmeRa
         {
             // If this checks the box, its handler clears the MQTT checkbox the caller may have
             // set.
-            cbEnable.Checked = (this.enable == 1) ? true : false;
+            cbEnable.Checked = (this.enable == 1);
             nudConnectionFrequency.Value = this.periodicConnect;
             nudInactivityTMO.Value = this.inactivityTMO;
 

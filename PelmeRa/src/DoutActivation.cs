@@ -235,7 +235,7 @@ namespace PelmeRa
             }
             set
             {
-                cbIO.Checked = (value == 1) ? true : false;
+                cbIO.Checked = (value == 1);
             }
         }
 
@@ -335,7 +335,7 @@ namespace PelmeRa
             }
             set
             {
-                cbIOspeed.Checked = (value == 1) ? true : false;
+                cbIOspeed.Checked = (value == 1);
             }
         }
 
@@ -400,7 +400,7 @@ namespace PelmeRa
             }
             set
             {
-                cbIOactDebounce.Checked = (value == 1) ? true : false;
+                cbIOactDebounce.Checked = (value == 1);
             }
         }
 

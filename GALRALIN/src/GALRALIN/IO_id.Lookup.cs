@@ -83,7 +83,6 @@ namespace GALRALIN
         static public string[] GetAvailableIONames()
         {
             List<string> availableIONames = new List<string>();
-            string[] availableIOArray = null;
 
             foreach (IODescriptor io in ios) {
                 // Names appear in the order of ios. An IO with several ids adds all its names.
@@ -94,10 +93,7 @@ namespace GALRALIN
                     }
                 }
             }
-            availableIOArray = new string[availableIONames.Count];
-            availableIONames.CopyTo(availableIOArray);
-
-            return availableIOArray;
+            return availableIONames.ToArray();
         }
 
         static public Dictionary<UInt16, string> GetAvailableIONamesDictionary()
@@ -121,195 +117,118 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsAvailable(int id)
         {
-            int availability;
             IODescriptor io = null;
             // An unknown id and an id that fails isValidId both give false. The flag tests below
             // follow the same rule.
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && isAvailable(io)) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && isAvailable(io);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsEcoDrive(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsEcoDrive) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsEcoDrive;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesSMS(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesSMS) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesSMS;
 
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesSMSOnChange(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesSMSOnChange) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesSMSOnChange;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesCallOnChange(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesCallOnChange) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesCallOnChange;
         }
 
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesCallOnHysteresis(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesCallOnHysteresis) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesCallOnHysteresis;
         }
 
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsButtonIO(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsButtonIO) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsButtonIO;
 
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsLCV(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsLCV) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsLCV;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsDXP(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsDXP) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsDXP;
         }
 
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsBluetooth(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsBluetooth) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsBluetooth;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsCAN(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsCAN) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsCAN;
         }
 
 
@@ -317,103 +236,61 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesSMSOnRising(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesSMSOnRising) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesSMSOnRising;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesSMSOnFalling(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesSMSOnFalling) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesSMSOnFalling;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesChangeAnalog(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesChangeAnalog) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesChangeAnalog;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesChange(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesChange) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesChange;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool UsesHysteresis(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.UsesHysteresis) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.UsesHysteresis;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static public bool IsDeltaIO(int id)
         {
-            int availability;
             IODescriptor io = null;
             if(!IOFromId.TryGetValue(id, out io)) {
                 return false;
             }
-            if(isValidId(id) && io.IsDeltaIO) {
-                availability = 1;
-            }
-            else {
-                availability = 0;
-            }
-            return availability != 0;
+            return isValidId(id) && io.IsDeltaIO;
         }
 
         static public IODescriptor.Averaging AveragingType(int id)
@@ -529,13 +406,13 @@ namespace GALRALIN
         {
             // Needs both the high voltage feature and an AIN1 input; hasAin2 below follows the
             // same pattern.
-            return HardwareVersion.Current.HasFeatureHighVoltage() && hasAin1() ? true : false;
+            return HardwareVersion.Current.HasFeatureHighVoltage() && hasAin1();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool hasHighVoltageAin2()
         {
-             return HardwareVersion.Current.HasFeatureHighVoltage() && hasAin2() ? true : false;
+             return HardwareVersion.Current.HasFeatureHighVoltage() && hasAin2();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -549,39 +426,39 @@ namespace GALRALIN
         {
             // && binds tighter than ||, so HW_FMS always qualifies, whatever the TCO and
             // MC75XE/NAV2GOm checks give.
-            return !HardwareVersion.Current.IsTcoHCV() && !HardwareVersion.Current.IsAnyOf(HW.HW_MC75XE, HW.HW_NAV2GOm) || HardwareVersion.Current.IsAnyOf(HW.HW_FMS) ? true : false;
+            return !HardwareVersion.Current.IsTcoHCV() && !HardwareVersion.Current.IsAnyOf(HW.HW_MC75XE, HW.HW_NAV2GOm) || HardwareVersion.Current.IsAnyOf(HW.HW_FMS);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool haveTellTalesAndFMSCurrentNotTco4HCV()
         {
-            return haveTellTalesAndFMSCurrent() && !HardwareVersion.Current.IsAnyOf(HW.Tco4HCV) ? true : false;
+            return haveTellTalesAndFMSCurrent() && !HardwareVersion.Current.IsAnyOf(HW.Tco4HCV);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool eco()
         {
-            return HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_AS, HW.HW_ECO4_RS, HW.HW_ECO4_S) ? true : false;
+            return HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_AS, HW.HW_ECO4_RS, HW.HW_ECO4_S);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool ecoS()
         {
             // Same as eco() without HW_ECO4_AS.
-            return HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_RS, HW.HW_ECO4_S) ? true : false;
+            return HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_RS, HW.HW_ECO4_S);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool eco5()
         {
              // Only HW_ECO5W matches; HW_ECO5 does not.
-             return HardwareVersion.Current.IsAnyOf(HW.HW_ECO5W) ? true : false;
+             return HardwareVersion.Current.IsAnyOf(HW.HW_ECO5W);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool obdavia()
         {
-            return HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS) ? true : false;
+            return HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -589,13 +466,13 @@ namespace GALRALIN
         {
             // HW_OBDAVIA and HW_OBDAVIA_GPS_WODOWSER are not in obdavia(), so they pass this test.
             // haveRollover and haveShockDet use the same rule.
-            return !obdavia()? true : false;
+            return !obdavia();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool haveRollover()
         {
-            return !obdavia() ? true : false;
+            return !obdavia();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -629,14 +506,14 @@ namespace GALRALIN
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool notOBD()
         {
-            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_BT)? true : false;
+            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_BT);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool hasAin1()
         {
             // False only on SFET or ECO5W when IsEco5wAIN(1) is false; every other model has AIN1.
-            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W) && !HardwareVersion.Current.IsEco5wAIN(1)) ? true : false;
+            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W) && !HardwareVersion.Current.IsEco5wAIN(1));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -650,13 +527,13 @@ namespace GALRALIN
         static private bool hasAin3()
         {
            // HW_OBDAVIA_GPS needs Din3 for AIN3, while hasAin4 accepts it without that.
-           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || (HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) && HardwareVersion.Current.HasDin3()) ? true : false;
+           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || (HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) && HardwareVersion.Current.HasDin3());
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool hasAin4()
         {
-           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS) ? true : false;
+           return (onlyGen5() && HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP, HW.HW_NAV2GO)) || HardwareVersion.Current.IsAnyOf(HW.HW_OBDAVIA_GPS);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -664,7 +541,7 @@ namespace GALRALIN
         {
             // Same as hasAin1, with the three OBDAVIA models also losing AIN1 unless IsEco5wAIN(1)
             // is true.
-            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER) && !HardwareVersion.Current.IsEco5wAIN(1)) ? true : false;
+            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER) && !HardwareVersion.Current.IsEco5wAIN(1));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -678,27 +555,27 @@ namespace GALRALIN
         static private bool notOBDnotSIXTnotECO4RS()
         {
             // Adds HW_ECO4_RS to the models excluded by notOBDnotOBDAVIA.
-            return notOBDnotOBDAVIA() && !HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_RS) ? true : false;
+            return notOBDnotOBDAVIA() && !HardwareVersion.Current.IsAnyOf(HW.HW_ECO4_RS);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool notOBDnot5thGen()
         {
             // Trace5 ESP variants are excluded through IsTrace5ESP, not through the list.
-            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_MC75_EU, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER, HW.HW_NAV2GO, HW.HW_NAV2GOm, HW.Eco5, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP() ? true : false;
+            return !HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_MC75X, HW.HW_MC75XE, HW.HW_MC75_EU, HW.HW_OBDAVIA_NAV, HW.HW_OBDAVIA_GPS, HW.HW_OBDAVIA_GPS_WODOWSER, HW.HW_NAV2GO, HW.HW_NAV2GOm, HW.Eco5, HW.HW_ECO5W) && !HardwareVersion.Current.IsTrace5ESP();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool notOBDnotTrace5()
         {
-            return notOBD() && !HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP)? true : false;
+            return notOBD() && !HardwareVersion.Current.IsAnyOf(HW.Trace5, HW.Trace5ESP);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         static private bool haveDIN1()
         {
             // SFET, ECO5W and BT have DIN1 only when IsEco5wDIN(1) is true.
-            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W, HW.HW_BT) && !HardwareVersion.Current.IsEco5wDIN(1)) ? true : false;
+            return !(HardwareVersion.Current.IsAnyOf(HW.HW_SFET, HW.HW_ECO5W, HW.HW_BT) && !HardwareVersion.Current.IsEco5wDIN(1));
         }
         #endregion
     }
