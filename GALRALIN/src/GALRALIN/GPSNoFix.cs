@@ -15,13 +15,13 @@ namespace GALRALIN
         Control[] NotGSMControls;
         ResourceManager rm;
         BiDictionary<int, string> itemMap;
-        string lastGoodIP;
+        string lastGoodHost;
 
         public GPSNoFix(ResourceManager _rm)
         {
             rm = _rm;
 
-            lastGoodIP = "";
+            lastGoodHost = "";
 
             // Keys 0, 2 and 4 map to the localized time sync names; the map works in both
             // directions between value and shown text.
@@ -44,15 +44,15 @@ namespace GALRALIN
             };
         }
 
-        private void UpdateNTPRefreshVisiblity()
+        private void UpdateNTPControlsEnabled()
         {
             // The NTP controls are enabled only when NTP is the selected source and timeless
             // sending is checked; the item is compared by reference to the resource string.
-            bool visible = (comboBox_TimeSync.SelectedItem == rm.GetString("NTP") &&
-                checkBox_EnableTimelessSend.Checked) ? true : false;
+            bool ntpEnabled = (comboBox_TimeSync.SelectedItem == rm.GetString("NTP") &&
+                checkBox_EnableTimelessSend.Checked);
             foreach (Control control in NotGSMControls)
             {
-                control.Enabled = visible;
+                control.Enabled = ntpEnabled;
             }
         }
 
@@ -103,7 +103,7 @@ namespace GALRALIN
             label_ReadInterval.Enabled = e;
             numericUpDown_RefreshInterval.Enabled = e;
             label_h.Enabled = e;
-            UpdateNTPRefreshVisiblity();
+            UpdateNTPControlsEnabled();
         }
 
         private void textBox_NTPServer_TextChanged(object sender, EventArgs e)
@@ -119,13 +119,13 @@ namespace GALRALIN
             {
                 // Any other character reverts the box to the last accepted text. Assigning Text
                 // raises this handler again, which then matches and stores the same value.
-                textBox_NTPServer.Text = lastGoodIP;
+                textBox_NTPServer.Text = lastGoodHost;
                 // Puts the caret back where it was before the rejected keystroke. With the caret
                 // at 0 it stays at 0, since the property does not accept -1.
                 textBox_NTPServer.SelectionStart = Math.Max(0, oldSelectionStart - 1);
             }
             else
-                lastGoodIP = textBox_NTPServer.Text;
+                lastGoodHost = textBox_NTPServer.Text;
         }
 
         private unsafe void GPSNoFix_Load(object sender, EventArgs e)
@@ -173,7 +173,7 @@ namespace GALRALIN
 
         private void comboBox_TimeSync_SelectedIndexChanged(object sender, EventArgs e)
         {
-            UpdateNTPRefreshVisiblity();
+            UpdateNTPControlsEnabled();
         }
 
         private void cbAlwaysRefreshNTP_CheckedChanged(object sender, EventArgs e)
