@@ -27,11 +27,11 @@ namespace PelmeRa
         /// These are the hex digits shown after "0x" for each type: 0x7FF needs 3 and 0x1FFFFFFF
         /// needs 8. J1939 IDs are stored shifted right by 8, so they need 4.
         /// </summary>
-        const int STANDART_LENGTH = 3;
+        const int STANDARD_LENGTH = 3;
         const int J1939_LENGTH = 4;
         const int EXTENDED_LENGTH = 8;
 
-        const uint STANDART_MAX = 0x7ff;    // 2047
+        const uint STANDARD_MAX = 0x7ff;    // 2047
         const uint J1939_MAX = 0xffff;      // 65535
         const uint EXTENDED_MAX = 0x1fffffff;// 536 870 911
 
@@ -340,12 +340,12 @@ namespace PelmeRa
 
             if (CustomCanTable.Rows[rowIndex].Cells["MsgTypeData"].Value.ToString() == MsgTypes[(int)MsgTypesEnums.Standard])
             {
-                ((DataGridViewTextBoxColumn)CustomCanTable.Columns["MsgIdData"]).MaxInputLength = STANDART_LENGTH + hexPrefix.Length;
+                ((DataGridViewTextBoxColumn)CustomCanTable.Columns["MsgIdData"]).MaxInputLength = STANDARD_LENGTH + hexPrefix.Length;
 
                 intMsgId = Convert.ToUInt32(strMsgId, 16);
-                if (intMsgId > STANDART_MAX)
+                if (intMsgId > STANDARD_MAX)
                 {
-                    strMsgId = STANDART_MAX.ToString("X");
+                    strMsgId = STANDARD_MAX.ToString("X");
                 }
 
             }
@@ -540,7 +540,7 @@ namespace PelmeRa
             {
                 return;
             }
-            // Red marks the two states that DatahWarning treats as invalid: length 0 and the
+            // Red marks the two states that InvalidRowsWarning treats as invalid: length 0 and the
             // default destination.
             if (e.ColumnIndex == CustomCanTable.Columns["MsgLengthData"].Index)
             {
@@ -619,7 +619,7 @@ namespace PelmeRa
             CustomCanTable.Rows[index].Cells["MsgStartData"].Value = 0;
             CustomCanTable.Rows[index].Cells["MsgLengthData"].Value = 0;
             // Index 0 of the format list is "Little-endian".
-            CustomCanTable.Rows[index].Cells["MsgFormatData"].Value = MsgFormatData.Items[(int)MsgTypesEnums.Standard];
+            CustomCanTable.Rows[index].Cells["MsgFormatData"].Value = MsgFormatData.Items[0];
             CustomCanTable.Rows[index].Cells["MultValueData"].Value = "0x0000";
             CustomCanTable.Rows[index].Cells["MultStartData"].Value = 0;
             CustomCanTable.Rows[index].Cells["MultLengthData"].Value = 0;
@@ -722,7 +722,7 @@ namespace PelmeRa
         /// </summary>
         public void setDestId(UInt32 key, int part, byte index)
         {
-            string dest = "";
+            string dest;
 
             List<string> intDestIo;
             localDestIo.TryGetValue(Convert.ToInt32(key), out intDestIo);
@@ -754,7 +754,6 @@ namespace PelmeRa
 
         public void setMsgId(UInt32 value, byte index)
         {
-            string _value = "";
             // check type
             if (CustomCanTable.Rows[index].Cells["MsgTypeData"].Value.ToString() == (MsgTypes[(int)MsgTypesEnums.J1939]))
             {
@@ -764,7 +763,7 @@ namespace PelmeRa
                 value = value >> 8;
 
             }
-            _value = hexPrefix + value.ToString("X2");
+            string _value = hexPrefix + value.ToString("X2");
             CustomCanTable.Rows[index].Cells["MsgIdData"].Value = _value;
 
             msgIdFixLength(index);
@@ -809,9 +808,8 @@ namespace PelmeRa
         }
         public void setMultValue(UInt64 value, byte index)
         {
-            string _value = "";
             // The value is not normalised here, so 5 gives "0x05" whatever the multiplexer length.
-            _value = hexPrefix + value.ToString("X2");
+            string _value = hexPrefix + value.ToString("X2");
             CustomCanTable.Rows[index].Cells["MultValueData"].Value = _value;
         }
         public void setMultStart(byte value, byte index)
@@ -875,33 +873,20 @@ namespace PelmeRa
         public int[] getDestId(int index)
         {
             int[] dest = new int[2];
-            dest[0] = 0;
-            dest[1] = 0;
-            int AddrDestIo;
+            int destKey;
 
-
-            bool ValueIsNull;
             var valueOfDestData = CustomCanTable.Rows[index].Cells["DestData"].Value;
 
-            if (valueOfDestData == null)
+            if (valueOfDestData != null)
             {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull = false;
-            }
-
-            if (!ValueIsNull)
-            {
-                invDestIo.TryGetValue(CustomCanTable.Rows[index].Cells["DestData"].Value.ToString(), out AddrDestIo);
+                invDestIo.TryGetValue(CustomCanTable.Rows[index].Cells["DestData"].Value.ToString(), out destKey);
 
                 List<string> destStrings;
-                localDestIo.TryGetValue(AddrDestIo, out destStrings);
+                localDestIo.TryGetValue(destKey, out destStrings);
 
                 if (destStrings != null)
                 {
-                    dest[0] = AddrDestIo;
+                    dest[0] = destKey;
 
                     if (destStrings.Count() > 1)
                     {
@@ -915,24 +900,9 @@ namespace PelmeRa
         public UInt32 getMsgId(int index)
         {
             UInt32 i = 0;
-            bool ValueIsNull;
             var valueOfCustomCanTable = CustomCanTable.Rows[index].Cells["MsgIdData"].Value;
 
-            if (valueOfCustomCanTable == null)
-            {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull = false;
-            }
-
-            if (ValueIsNull)
-            {
-                ValueIsNull = false;
-            }
-
-            else
+            if (valueOfCustomCanTable != null)
             {
                 if (valueOfCustomCanTable.ToString() != "" && UInt32.TryParse(valueOfCustomCanTable.ToString().Substring(hexPrefix.Length),
 
@@ -951,23 +921,9 @@ namespace PelmeRa
         }
         public byte getMsgType(int index)
         {
-            bool ValueIsNull;
             var valueOfCustomCanTable = CustomCanTable.Rows[index].Cells["MsgTypeData"].Value;
 
-            if (valueOfCustomCanTable == null)
-            {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull = false;
-            }
-            if (ValueIsNull)
-            {
-                ValueIsNull = false;
-            }
-
-            else
+            if (valueOfCustomCanTable != null)
             {
                 // The text must be one of MsgTypes. Otherwise IndexOf gives -1, which
                 // Convert.ToByte rejects with an OverflowException.
@@ -987,24 +943,9 @@ namespace PelmeRa
         public byte getMsgFormat(int index)
         {
 
-            bool ValueIsNull;
             var valueOfCustomCanTable = CustomCanTable.Rows[index].Cells["MsgFormatData"].Value;
 
-            if (valueOfCustomCanTable == null)
-            {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull = false;
-            }
-
-            if (ValueIsNull)
-            {
-                ValueIsNull = false;
-            }
-
-            else
+            if (valueOfCustomCanTable != null)
             {
                 return Convert.ToByte(Array.IndexOf(MsgFormats, valueOfCustomCanTable.ToString()));
             }
@@ -1015,24 +956,9 @@ namespace PelmeRa
         public ulong getMultValue(int index)
         {
             ulong i = 0;
-            bool ValueIsNull;
             var valueOfCustomCanTable = CustomCanTable.Rows[index].Cells["MultValueData"].Value;
 
-            if (valueOfCustomCanTable == null)
-            {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull = false;
-            }
-
-            if (ValueIsNull)
-            {
-                ValueIsNull = false;
-            }
-
-            else
+            if (valueOfCustomCanTable != null)
             {
                 if (valueOfCustomCanTable.ToString() != "" && UInt64.TryParse(valueOfCustomCanTable.ToString().Substring(hexPrefix.Length),
 
@@ -1054,23 +980,9 @@ namespace PelmeRa
         }
         public int getChannel(int index)
         {
-            bool ValueIsNull;
             var valueOfCustomCanTable = CustomCanTable.Rows[index].Cells["CanChannel"].Value;
 
-            if (valueOfCustomCanTable == null)
-            {
-                ValueIsNull = true;
-            }
-            else
-            {
-                ValueIsNull =false;
-            }
-
-            if (ValueIsNull)
-            {
-                ValueIsNull = false;
-            }
-            else
+            if (valueOfCustomCanTable != null)
             {
                 return Convert.ToByte(Array.IndexOf(CanChannels, valueOfCustomCanTable.ToString()));
             }
@@ -1124,19 +1036,19 @@ namespace PelmeRa
         private bool dataIsValid()
         {
             bool delSymbol = false;
-            int int_index = 0;
+            int rowIndex = 0;
             // The index advances only when the row stays, since a removal shifts the next row into
             // place.
-            while (int_index < CustomCanTable.Rows.Count)
+            while (rowIndex < CustomCanTable.Rows.Count)
             {
                 bool isCurRowInvalid = false;
-                if (CustomCanTable.Rows[int_index].Cells["CanChannel"].Value == null) isCurRowInvalid = true;
+                if (CustomCanTable.Rows[rowIndex].Cells["CanChannel"].Value == null) isCurRowInvalid = true;
                 if (isCurRowInvalid)
                 {
                     delSymbol = true;
-                    CustomCanTable.Rows.RemoveAt(CustomCanTable.Rows[int_index].Index);
+                    CustomCanTable.Rows.RemoveAt(CustomCanTable.Rows[rowIndex].Index);
                 }
-                else int_index++;
+                else rowIndex++;
             }
             if (delSymbol)
             {
@@ -1328,7 +1240,7 @@ namespace PelmeRa
             {
                 System.IO.FileStream fs = (System.IO.FileStream)SaveFileCC.OpenFile();
 
-                for(int it = CustomCanTable.Rows.Count, i = 0; i < it; i++)
+                for(int rowCount = CustomCanTable.Rows.Count, i = 0; i < rowCount; i++)
                 {
                     int[] destIoAddrPart = getDestId(i);
 
@@ -1392,7 +1304,7 @@ namespace PelmeRa
             cbCustomCanCfgSource_SelectionChangeCommitted(null, null);
             
         }
-        private void DatahWarning(FormClosingEventArgs e)
+        private void InvalidRowsWarning(FormClosingEventArgs e)
         {
             bool lostDest = false;
             for (int i = 0; i < CustomCanTable.Rows.Count; i++)
@@ -1418,13 +1330,13 @@ namespace PelmeRa
         {                 
             CustomCanTable.ClearSelection();
             // Clearing the current cell ends any edit, so its value is committed before
-            // DatahWarning reads it.
+            // InvalidRowsWarning reads it.
             CustomCanTable.CurrentCell = null;
             // Rows are checked only in Configuration mode, because in encrypted mode the table is
             // hidden.
             if (cbCustomCanCfgSource.SelectedItem.ToString() == CustomCanCfgSources[0])
             {
-                DatahWarning(e);
+                InvalidRowsWarning(e);
             }
         }
 
