@@ -38,7 +38,7 @@ namespace FMConfiguration
             foreach (var fragment in dataLink.ReadConfig())
             {
                 var data = fragment.ToList();
-                var count = LittleEndian.toInt(data.GetRange(0, 2));
+                var count = LittleEndian.toInt(data.GetRange(0, offset));
                 data.RemoveRange(0, offset);
                 for (; count > 0; count--)
                 {

@@ -110,7 +110,6 @@ namespace FMConfiguration
 
         public ParamTable(List<string> paramsTXTfile)
         {
-            _fileContents = new List<string>();
             // Overwrites the static source for every instance; the tables built earlier are cached
             // and are not rebuilt.
             _fileContents = paramsTXTfile;

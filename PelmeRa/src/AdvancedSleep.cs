@@ -172,7 +172,6 @@ namespace PelmeRa
 
                 cmbDIN3.Visible = HardwareVersion.Current.IsEco5wDIN(3);
                 cmbDIN3.SelectedIndex = cmbDIN3.Visible ? cmbDIN3.SelectedIndex : 0;
-                cmbDIN3.SelectedIndex = cmbDIN3.Visible ? cmbDIN3.SelectedIndex : 0;
                 labelDIN3.Visible = cmbDIN3.Visible;
 
                 cmbDIN4.Visible = HardwareVersion.Current.IsEco5wDIN(4);

@@ -33,7 +33,7 @@ namespace PelmeRa
             list.Add(Action ?? 0);
 
             // Match Value
-            if (Action != null && (int)Action.GetValueOrDefault() == 1)
+            if (Action == 1)
             {
                 byte[] array = new byte[4];
                 if (!string.IsNullOrEmpty(MatchValue))

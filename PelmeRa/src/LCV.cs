@@ -354,9 +354,7 @@ namespace PelmeRa
                 // Every make that has at least one group, whatever the hardware or ports, in the
                 // same first-seen table order. Makes in Mnf with no group in the table (AlfaRomeo,
                 // Dacia, Jeep and others) are left out.
-                return (from g in lcvGroups
-                        where true
-                        select g.Manufacturer.ToString()).Distinct().ToArray();
+                return lcvGroups.Select(g => g.Manufacturer.ToString()).Distinct().ToArray();
             }
         }
 

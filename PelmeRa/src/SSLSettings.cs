@@ -488,13 +488,11 @@ namespace PelmeRa
             // with a 30 s timeout before any packet goes out.
             if (HardwareVersion.Current.IsAnyOf(new[] { HW.Eco5, HW.Ftx }))
             {
-                var rsp_start_para = Communication.executeCommand("|FU_STRT_S*\r\n", new ParserFWSend(), 30000);
-                var s = Encoding.ASCII.GetString(rsp_start_para);
+                Communication.executeCommand("|FU_STRT_S*\r\n", new ParserFWSend(), 30000);
             }
             else
             {
-                var rsp_start_para = Communication.executeCommand("|FU_STRT*\r\n", new ParserFWSend(), 30000);
-                var s = Encoding.ASCII.GetString(rsp_start_para);
+                Communication.executeCommand("|FU_STRT*\r\n", new ParserFWSend(), 30000);
             }
 
             // Transfer file in multiple packets

@@ -27,18 +27,14 @@ namespace AdvancedConfigurator
         public GeozoneDinParameter(uint config)
             : base((ushort)config)
         {
-            dinConfig = new DinConfig[6];
             // Skips the lower 8 bits of geozone settings, so the first input pair starts at bit 8.
             config = config >> 8;
 
             for (int index = 0; index < dinConfig.Length; ++index)
             {
-                // Each input takes two bits: bit 0 of the pair goes to index0 and bit 1 to index1,
+                // Each input takes two bits: bit 0 of the pair is its enabled flag and bit 1 its low flag,
                 // giving 6 × 2 = 12 bits (8 to 19).
-                byte index1 = ((config & 2) != 0) ? (byte)1 : (byte)0;
-                byte index0 = ((config & 1) != 0) ? (byte)1 : (byte)0;
-
-                dinConfig[index] = new DinConfig(index0 != 0, index1 != 0);
+                dinConfig[index] = new DinConfig((config & 1) != 0, (config & 2) != 0);
                 config = config >> 2;
             }
         }

@@ -19,7 +19,6 @@ namespace GALRALIN
 			// The ResourceManager is created before InitializeComponent so that "Blocking" lookups
 			// in the entering/leaving handlers work once any handler fires.
 			this.rm = new ResourceManager("GALRALIN.Messages", base.GetType().Assembly);
-			this.geoConfig = null;
 			try
 			{
 				// groupingEnabled is only ever set to true here, so GeozoneList is always opened
