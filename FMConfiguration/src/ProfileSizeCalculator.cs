@@ -72,31 +72,31 @@ namespace FMConfiguration
             profile4_size = 0;
             profile5_size = 0;
             profile6_size = 0;
-            foreach (var Packet in packets)
+            foreach (var packet in packets)
             {
-                int tmpsize = 0;
+                int bytesRead = 0;
 
                 // Packet layout is a 2-byte header, then records of a 2-byte id, a 1-byte length
                 // and that many value bytes.
-                MemoryStream ms = new MemoryStream(Packet.ToArray());
+                MemoryStream ms = new MemoryStream(packet.ToArray());
                 using (var reader = new BinaryReader(ms))
                 {
                     // header skipping
                     reader.ReadUInt16();
-                    tmpsize += 2;
+                    bytesRead += 2;
                     // A packet that ends inside a record throws EndOfStreamException out of the
                     // constructor.
-                    while (tmpsize < ms.Length)
+                    while (bytesRead < ms.Length)
                     {
                         // BinaryReader reads little-endian, so the bytes 0x10 0x27 give id 10000.
                         var id = reader.ReadUInt16();
-                        tmpsize += 2;
+                        bytesRead += 2;
                         byte len = reader.ReadByte(); // length
-                        tmpsize += 1;
+                        bytesRead += 1;
                         for (int j = 0; j < len; j++)
                         {
                             reader.ReadByte();
-                            tmpsize += 1;
+                            bytesRead += 1;
                         }
                         // Each record counts as 3 header bytes plus its value. For example, a
                         // 4-byte value adds 7.

@@ -37,15 +37,15 @@ namespace FWPProcessor
         {
             int offset = header.Length;
             // The one extra byte is the combined id/length byte.
-            int newLenght = data.Length + 1; //header byte [fieldID][fieldLenght]
+            int newLength = data.Length + 1; //header byte [fieldID][fieldLength]
 
-            Array.Resize<byte>(ref header, offset + newLenght);
+            Array.Resize<byte>(ref header, offset + newLength);
             byte fieldID = (byte)field;
             // The length keeps only its low byte and shares a byte with the id, so it must stay
             // below 16 for the id to survive.
-            UInt32 fieldLenght = (byte)data.Length;
+            UInt32 fieldLength = (byte)data.Length;
 
-            UInt32 fieldHeader = (((UInt32)fieldID) << 4) | fieldLenght;
+            UInt32 fieldHeader = (((UInt32)fieldID) << 4) | fieldLength;
 
             header[offset] = (byte)fieldHeader;
             System.Array.Copy(data, 0, header, offset + 1, data.Length);

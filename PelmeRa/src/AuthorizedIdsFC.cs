@@ -459,20 +459,20 @@ namespace PelmeRa
             if (s.Length > itemSize * 2)
                 throw new ApplicationException("Invalid format");
             uint mask = 0;
-            var str = s.PadLeft(itemSize * 2, '0');
+            var padded = s.PadLeft(itemSize * 2, '0');
             // Digits are shifted in from the left, so the rightmost digit lands on bit 0. With
             // itemSize 2, "12*4" gives mask 0b0010 and stores 0x1204.
-            foreach (var c in str)
+            foreach (var c in padded)
             {
                 mask <<= 1;
                 if (c == '*')
                     mask |= 1;
             }
 
-            var str2 = str.Replace('*', '0');
+            var digits = padded.Replace('*', '0');
             // The leading "0" stops HexNumber from reading a top digit of 8 to F as negative ("FF"
             // parses as -1, "0FF" as 255). It also makes an empty string parse to 0.
-            var value = BigInteger.Parse("0" + str2, System.Globalization.NumberStyles.HexNumber);
+            var value = BigInteger.Parse("0" + digits, System.Globalization.NumberStyles.HexNumber);
             bigIntToPtr(ptr.Pointer, value);
             ptr.Mask = mask;
         }

@@ -181,23 +181,23 @@ namespace PelmeRa
 
             // The text filters admit only ASCII characters, so each character becomes one byte.
             // Each text box's MaxLength equals its buffer size, so the copy fits.
-            byte[] t1 = Encoding.ASCII.GetBytes(this.tbIoTEndpoint.Text);
+            byte[] endpointBytes = Encoding.ASCII.GetBytes(this.tbIoTEndpoint.Text);
             // A fresh zero-filled buffer is allocated, so shorter text is padded with zeros. A
             // full-length entry fills the buffer with no trailing zero.
             this.sIoTEndpoint = new byte[100];
-            Array.Copy(t1, this.sIoTEndpoint, t1.Length);
+            Array.Copy(endpointBytes, this.sIoTEndpoint, endpointBytes.Length);
 
-            byte[] t2 = Encoding.ASCII.GetBytes(this.tbMQTTClientId.Text);
+            byte[] clientIdBytes = Encoding.ASCII.GetBytes(this.tbMQTTClientId.Text);
             this.sClientId = new byte[23];
-            Array.Copy(t2, this.sClientId, t2.Length);
+            Array.Copy(clientIdBytes, this.sClientId, clientIdBytes.Length);
 
-            byte[] t3 = Encoding.ASCII.GetBytes(this.tbMQTTUseName.Text);
+            byte[] userNameBytes = Encoding.ASCII.GetBytes(this.tbMQTTUseName.Text);
             this.sMqttUsername = new byte[23];
-            Array.Copy(t3, this.sMqttUsername, t3.Length);
+            Array.Copy(userNameBytes, this.sMqttUsername, userNameBytes.Length);
 
-            byte[] t4 = Encoding.ASCII.GetBytes(this.tbMqttPassword.Text);
+            byte[] passwordBytes = Encoding.ASCII.GetBytes(this.tbMqttPassword.Text);
             this.sMqttPassword = new byte[23];
-            Array.Copy(t4, this.sMqttPassword, t4.Length);
+            Array.Copy(passwordBytes, this.sMqttPassword, passwordBytes.Length);
         }
 
         private void rbCustom_CheckedChanged(object sender, EventArgs e)

@@ -158,14 +158,14 @@ namespace PelmeRa
 			System.Diagnostics.Debug.Assert(
 			(!enable && pin.Length == 4) || (enable && pin.Length == 4));
 
-			string cmd1 = enable?"1":"0";
-			string cmd2 = cmd1 + "," + pin;
+			string mode = enable?"1":"0";
+			string modeAndPin = mode + "," + pin;
 
 			// The first reply field must echo the requested mode ("1" or "0"), or the call counts
 			// as failed.
 			return 
-			InvokeCommand("LockingSIMPleaseWait", "LockingSIM", "sim_cls", cmd2,
-			args =>  args[0] == cmd1); 
+			InvokeCommand("LockingSIMPleaseWait", "LockingSIM", "sim_cls", modeAndPin,
+			args =>  args[0] == mode); 
 		}
 
 		private bool GetPINRequestStatus(out bool status)
@@ -585,16 +585,16 @@ namespace PelmeRa
 				Cancel();
 				handler = port.receiveAsync(new ParserTextLine(), bs =>
 					{
-						string p = System.Text.Encoding.ASCII.GetString(bs);
+						string line = System.Text.Encoding.ASCII.GetString(bs);
 						// A line that is not for this command is passed on as "error", which
 						// InvokeCommand rejects.
-						if (!p.StartsWith(cmd))
+						if (!line.StartsWith(cmd))
 						{
 							onResponse("error", new string[] { });
 							return;
 						}
-						string p2 = p.Substring(cmd.Length);
-						if (!p2.StartsWith(":"))
+						string afterCommand = line.Substring(cmd.Length);
+						if (!afterCommand.StartsWith(":"))
 						{
 							onResponse(cmd, new string[] { });
 							return;
@@ -602,8 +602,8 @@ namespace PelmeRa
 
 						// The text after ':' is split on commas and trimmed, for example "sim_cr:
 						// 3, 10" gives {"3","10"}.
-						string[] args1 = p2.Substring(1).Split(',').Select(part => part.Trim()).ToArray();
-						onResponse(cmd, args1);
+						string[] fields = afterCommand.Substring(1).Split(',').Select(part => part.Trim()).ToArray();
+						onResponse(cmd, fields);
 					});
 
 				return true;
@@ -687,11 +687,11 @@ namespace PelmeRa
 
 					while (length > 0)
 					{
-						int sl = s.ReadByte();
-						byte[] t = new byte[sl];
-						s.Read(t, 0, sl);
-						length -= sl + 1;
-						list.Add(t);
+						int entryLength = s.ReadByte();
+						byte[] entry = new byte[entryLength];
+						s.Read(entry, 0, entryLength);
+						length -= entryLength + 1;
+						list.Add(entry);
 					}
 
 					symbols[key] = list;

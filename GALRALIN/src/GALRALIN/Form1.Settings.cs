@@ -305,7 +305,7 @@ namespace GALRALIN
                 periodBoxes[n].Value = p->minPeriod;
                 sdLogBoxes[n].Value = p->sdLogPeriod;
                 timetableBoxes[n].Checked = p->logTimeEnabled != 0;
-                timetable_ChechedChanged(timetableBoxes[n], p, schedButtons[n]);
+                timetable_CheckedChanged(timetableBoxes[n], p, schedButtons[n]);
                 string engine = engineOnOptions.ContainsKey(p->ostate_on) ? engineOnOptions[p->ostate_on] : null;
                 if (engine != null && engineBoxes[n].Items.Contains(engine))
                     engineBoxes[n].SelectedItem = engine;
@@ -376,7 +376,7 @@ namespace GALRALIN
         private unsafe void timetableBox_CheckedChanged(object sender, EventArgs e)
         {
             int n = Array.IndexOf(timetableBoxes, sender);
-            timetable_ChechedChanged(timetableBoxes[n], Module1.getProfile(n + 1), schedButtons[n]);
+            timetable_CheckedChanged(timetableBoxes[n], Module1.getProfile(n + 1), schedButtons[n]);
             checkForChanges();
         }
 

@@ -472,7 +472,7 @@ namespace GALRALIN
 
 		}
 
-		private unsafe void timetable_ChechedChanged(CheckBox timetable, profile* prof, Button button)
+		private unsafe void timetable_CheckedChanged(CheckBox timetable, profile* prof, Button button)
 		{
 			if (timetable.Checked)
 			{

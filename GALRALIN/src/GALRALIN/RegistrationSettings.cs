@@ -358,7 +358,7 @@ namespace GALRALIN {
 		/// The DIN picker is always shown. It and reset passenger ID are editable only while
 		/// passenger registration is checked.
 		/// </summary>
-		private void labelDIN3VisibilityChanged() {
+		private void updatePassengerDinControls() {
 			lPassengerRegDIN.Visible = true;
 			cbPassengerRegDIN.Visible = true;
 			cbPassengerRegDIN.Enabled = checkBox_passengerRegistration.Checked;
@@ -553,7 +553,7 @@ namespace GALRALIN {
 			numericUpDown_AlertDuration.Value = Math.Max(numericUpDown_AlertDuration.Minimum, Math.Min(numericUpDown_AlertDuration.Maximum, cfg->alertDuration));
 			nud_MaxEngOn.Value = Math.Min(nud_MaxEngOn.Maximum, cfg->maxEngineOn);
 			nud_MinEngOff.Value = Math.Min(nud_MinEngOff.Maximum, cfg->minEngineOff);
-			labelDIN3VisibilityChanged();
+			updatePassengerDinControls();
 			// The source first: choosing the function keeps it and applies the mode's rules.
 			if (regSources.ContainsKey((RegSource)cfg->regSource)) {
 				comboBox_regSource.Items.Add(regSources[(RegSource)cfg->regSource]);
@@ -592,7 +592,7 @@ namespace GALRALIN {
 		}
 
 		private void checkBox_passengerRegistration_CheckedChanged(object sender, EventArgs e) {
-			labelDIN3VisibilityChanged();
+			updatePassengerDinControls();
 			if (comboBox_regFunction.SelectedItem != null) {
 				UpdatePassengerBuzz();
 			}
