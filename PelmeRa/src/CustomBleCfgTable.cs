@@ -200,7 +200,7 @@ namespace PelmeRa
                 rule.Multiplier = multiplier;
                 // Convert.ToInt32 throws OverflowException outside the int range, even though
                 // Constant is wider. The column template limits entry to that range.
-                rule.Constant = (long)Convert.ToInt32(row.Cells["cConstant"].Value);
+                rule.Constant = Convert.ToInt32(row.Cells["cConstant"].Value);
                 rule.Sign = Convert.ToByte(row.Cells["cSign"].Value);
 
                 config.Rules.Add(rule);

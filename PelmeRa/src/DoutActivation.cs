@@ -675,7 +675,7 @@ namespace PelmeRa
         {
             decimal value = nbActivationSpeed.Value;
 
-            if (value < (decimal)1)
+            if (value < 1)
             {
                 rbDeactivationTimer.Checked = true;
                 rbDeactivationSpeed.Enabled = false;

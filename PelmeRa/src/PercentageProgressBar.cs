@@ -50,7 +50,7 @@ namespace PelmeRa
                             TextRenderer.DrawText(
                                 oGraphics, 
                                 String.Format("{0}%", nPercent), 
-                                new Font("Arial", Convert.ToSingle(8.25), FontStyle.Regular), 
+                                new Font("Arial", 8.25f, FontStyle.Regular), 
                                 new Rectangle(0, 0, Width, Height), 
                                 Color.Black,
                                 oFlags);

@@ -199,7 +199,7 @@ namespace PelmeRa
             this.cbJ1939PgnEn.Checked = this.J1939PGNReqEn;
             // J1939PGNPeriod is held in 10 ms units. It must be 100 to 1500 here, because
             // NumericUpDown rejects a value outside 1000 to 15000.
-            this.numPgnPeriod.Value = (decimal)(J1939PGNPeriod * 10);
+            this.numPgnPeriod.Value = J1939PGNPeriod * 10;
             this.tbPgnReqAddr.Text = J1939PgnReqAddr.ToString("X");
 
             this.tbCPgn1.Text = J1939CPGNList[0].ToString("X");

@@ -476,12 +476,12 @@ namespace GALRALIN
 		{
 			if (timetable.Checked)
 			{
-				prof->logTimeEnabled = (sbyte)1;
+				prof->logTimeEnabled = 1;
 				button.Enabled = true;
 			}
 			else
 			{
-				prof->logTimeEnabled = (sbyte)0;
+				prof->logTimeEnabled = 0;
 				button.Enabled = false;
 			}
 		}
